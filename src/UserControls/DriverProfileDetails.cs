@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FENBENIXShared.Miscellaneous;
-using FENBENIXShared.Data;
+using PEXShared.Miscellaneous;
+using PEXShared.Data;
 using Sports.Data;
 
 namespace Sports.UserControls
@@ -10,13 +10,13 @@ namespace Sports.UserControls
 	/// <summary>
 	/// Summary description for DriverProfileDetails.
 	/// </summary>
-    public class DriverProfileDetails : System.Windows.Forms.UserControl, FENBENIXShared.Interfaces.ISupportTabbing
+    public class DriverProfileDetails : System.Windows.Forms.UserControl, PEXShared.Interfaces.ISupportTabbing
 	{
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-        private FENBENIXShared.Miscellaneous.DBGraphics _memGraphics = new FENBENIXShared.Miscellaneous.DBGraphics();
+        private PEXShared.Miscellaneous.DBGraphics _memGraphics = new PEXShared.Miscellaneous.DBGraphics();
         private Panel hiddenPanel = new Panel();
         public bool NASCAR = false;
         private Color _HeaderColor = Color.FromArgb(198, 195, 198);
@@ -250,7 +250,7 @@ namespace Sports.UserControls
 		    // The open-wheel branch has a different row set from the stock-car branch: no Winnings
 		    // or PointsPenalized rows, and points come from GrandPrixPoints. As a result, its
 		    // shading alternates on the opposite rows.
-		    FENBENIXShared.Data.FormulaDriver Driver = SportsCache.Instance.FormulaDriversRank.Drivers[_DriverIndex];
+		    PEXShared.Data.FormulaDriver Driver = SportsCache.Instance.FormulaDriversRank.Drivers[_DriverIndex];
 
                     StringFormat StrFormat2 = new StringFormat();
                     StrFormat2.Alignment = StringAlignment.Center;

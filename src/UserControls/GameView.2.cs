@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using PEXShared.Data;
 using PEXShared.Miscellaneous;
-using PEXShared.MyWebService;
 using PEXShared.Interfaces;
 
 namespace Sports.UserControls

@@ -5,9 +5,6 @@ using PEXShared;
 using PEXShared.Data;
 using PEXShared.Miscellaneous;
 using PEXShared.Interfaces;
-using PEXShared.UserControls;
-using PEXShared.Managed;
-using PEXShared.Resources;
 using Sports.Data;
 
 namespace Sports.UserControls {

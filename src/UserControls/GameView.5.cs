@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using Sports.Data;
 
 using PEXShared.Data;
-using PEXShared.Views;
 using PEXShared.Interfaces;
-using PEXShared.Delegates;
 using PEXShared.Miscellaneous;
 
 #endregion

@@ -9,7 +9,6 @@ namespace Sports.UserControls
 {
     public partial class GameView : UserControl, ISupportTabbing
     {
-        private enum ViewMode { DETAILS, FULLSTORY };
 
         private void PaintNCAAWGame(Graphics g, Game gm)
         {

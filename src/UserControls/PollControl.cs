@@ -81,13 +81,13 @@ namespace Sports.UserControls
             Items.Clear();
             switch (SportMode)
             {
-                case SportsConstants.Sport.Basketball:
+                case SportsConstants.Sport.CollegeBasketball:
                     NCAAB_WAP = SportsCache.Instance.NCAABPolls.PollItems;
                     break;
-                case SportsConstants.Sport.WBasketball:
+                case SportsConstants.Sport.CollegeWomensBasketball:
                     NCAAB_WAP = SportsCache.Instance.NCAAWPolls.PollItems;
                     break;
-                case SportsConstants.Sport.Football:
+                case SportsConstants.Sport.CollegeFootball:
                     NCAAF_AP = SportsCache.Instance.NCAAFPolls.APPollItems;
                     NCAAF_BCS = SportsCache.Instance.NCAAFPolls.BCSPollItems;
                     break;

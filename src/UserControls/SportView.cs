@@ -255,7 +255,7 @@ namespace Sports.UserControls {
                             strTeamID                     = defTeam.TeamID;
                     }
                 }
-                Team team                                 = SportsCache.Instance.GetTeamById(_SportMode, strTeamID);
+                Team team                                 = SportsCache.Instance.GetTeamFromID(_SportMode, strTeamID);
                 // If no team resolves, the label and SelectedTeam stay as they were, but the
                 // schedule is still shown.
                 if( team != null ) {

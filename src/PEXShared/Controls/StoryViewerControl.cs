@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace PEXShared.Controls
+{
+    // STUB (issue 4)
+    public class StoryViewerControl : UserControl
+    {
+    }
+}

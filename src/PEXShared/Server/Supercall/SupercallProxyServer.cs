@@ -1,0 +1,7 @@
+namespace PEXShared.Server.Supercall
+{
+    // STUB (issue 3)
+    public class SupercallProxyServer
+    {
+    }
+}
