@@ -4,5 +4,7 @@ namespace PEXShared
     public static class ExpressSettings
     {
         public static string Language = "en";
+        public static string ServerUrl = "http://127.0.0.1:8080/";
+        public static string CacheFolder = "cache";
     }
 }

@@ -4,6 +4,10 @@ namespace PEXShared.Data
 {
     public class NewsItem
     {
+        public string StoryID;
+        public string Title;
+        public string Date;
+        public string Text;
         public bool ReadStory;
         public string Category;
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PEXShared.Server.Supercall;
 
 namespace PEXShared.Data
 {
@@ -8,6 +9,9 @@ namespace PEXShared.Data
         private static SportsCache _Instance = new SportsCache();
         public static SportsCache Instance { get { return _Instance; } }
 
+        public bool UpdateSport(SportsConstants.Sport sport, SupercallProxyServer ps) { return false; }
+        public bool UpdateScoreboard(SportsConstants.Sport category, SupercallProxyServer ps) { return false; }
+        public bool UpdateRacing(bool nascar, SupercallProxyServer ps) { return false; }
         public void LoadFromCache(SportsConstants.Sport sport) { }
         public List<ScoreboardItem> GetScoreboardScores(SportsConstants.Sport sport) { return new List<ScoreboardItem>(); }
         public List<ScoreboardCategory> GetScoreboardCategories() { return new List<ScoreboardCategory>(); }

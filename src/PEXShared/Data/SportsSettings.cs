@@ -14,6 +14,8 @@ namespace PEXShared.Data
         public string FeaturedRedsTitle { get { return string.Empty; } }
         public string FeaturedNewsTitle { get { return string.Empty; } }
 
+        public bool UpdateChannels(SupercallProxyServer ps) { return false; }
+        public void Save() { }
         public bool TeamListNeeded(SportsConstants.Sport sport) { return false; }
         public void UpdateTeamList(SportsConstants.Sport sport, SupercallProxyServer ps) { }
         public List<string> GetSelectedTeamList(SportsConstants.Sport sport) { return new List<string>(); }

@@ -6,6 +6,6 @@ namespace PEXShared.Handler_Support
     public class StoryListHandler : BaseListHandler
     {
         public StoryListHandler(RenderedListControl list) { }
-        public object CategoryItem { get { return null; } }
+        public object CategoryItem { get; set; }
     }
 }
