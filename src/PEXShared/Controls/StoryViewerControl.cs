@@ -5,5 +5,6 @@ namespace PEXShared.Controls
     // STUB (issue 4)
     public class StoryViewerControl : UserControl
     {
+        public bool CloseStory() { return false; }
     }
 }

@@ -5,5 +5,7 @@ namespace PEXShared.Data
     {
         public static string All { get { return "All"; } }
         public static string Back { get { return "Back"; } }
+        public static string Update { get { return "Update"; } }
+        public static string UpdateFailed { get { return "Update failed"; } }
     }
 }
