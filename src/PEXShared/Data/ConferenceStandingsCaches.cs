@@ -2,11 +2,13 @@ using System.Collections.Generic;
 
 namespace PEXShared.Data
 {
-    // STUB (issue 3)
+    /// <summary>
+    /// The standings feeds ("standings/mlb.xml" ...), one document class per sport. Instance is the
+    /// cached document, so it changes when the sport is updated.
+    /// </summary>
     public class MLBConferenceStandings
     {
-        private static MLBConferenceStandings _Instance = new MLBConferenceStandings();
-        public static MLBConferenceStandings Instance { get { return _Instance; } }
+        public static MLBConferenceStandings Instance { get { return FeedCache.Get<MLBConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.MLB)); } }
         public string MLBConferenceStandingsTimeStamp;
         public string MLBWildCardStandingsTimeStamp;
         public string ErrorString;
@@ -16,8 +18,7 @@ namespace PEXShared.Data
 
     public class NBAConferenceStandings
     {
-        private static NBAConferenceStandings _Instance = new NBAConferenceStandings();
-        public static NBAConferenceStandings Instance { get { return _Instance; } }
+        public static NBAConferenceStandings Instance { get { return FeedCache.Get<NBAConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.NBA)); } }
         public string NBAConferenceStandingsTimeStamp;
         public string NBAWildCardStandingsTimeStamp;
         public string ErrorString;
@@ -27,8 +28,7 @@ namespace PEXShared.Data
 
     public class NHLConferenceStandings
     {
-        private static NHLConferenceStandings _Instance = new NHLConferenceStandings();
-        public static NHLConferenceStandings Instance { get { return _Instance; } }
+        public static NHLConferenceStandings Instance { get { return FeedCache.Get<NHLConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.NHL)); } }
         public string NHLConferenceStandingsTimeStamp;
         public string NHLWildCardStandingsTimeStamp;
         public string ErrorString;
@@ -38,8 +38,7 @@ namespace PEXShared.Data
 
     public class NFLConferenceStandings
     {
-        private static NFLConferenceStandings _Instance = new NFLConferenceStandings();
-        public static NFLConferenceStandings Instance { get { return _Instance; } }
+        public static NFLConferenceStandings Instance { get { return FeedCache.Get<NFLConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.NFL)); } }
         public string NFLConferenceStandingsTimeStamp;
         public string NFLWildCardStandingsTimeStamp;
         public string ErrorString;
@@ -49,8 +48,7 @@ namespace PEXShared.Data
 
     public class NCAABConferenceStandings
     {
-        private static NCAABConferenceStandings _Instance = new NCAABConferenceStandings();
-        public static NCAABConferenceStandings Instance { get { return _Instance; } }
+        public static NCAABConferenceStandings Instance { get { return FeedCache.Get<NCAABConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.NCAAB)); } }
         public string NCAABConferenceStandingsTimeStamp;
         public string ErrorString;
         public List<ConferenceStandings> ConferenceStandings = new List<ConferenceStandings>();
@@ -58,8 +56,7 @@ namespace PEXShared.Data
 
     public class NCAAWConferenceStandings
     {
-        private static NCAAWConferenceStandings _Instance = new NCAAWConferenceStandings();
-        public static NCAAWConferenceStandings Instance { get { return _Instance; } }
+        public static NCAAWConferenceStandings Instance { get { return FeedCache.Get<NCAAWConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.NCAAW)); } }
         public string NCAAWConferenceStandingsTimeStamp;
         public string ErrorString;
         public List<ConferenceStandings> ConferenceStandings = new List<ConferenceStandings>();
@@ -67,8 +64,7 @@ namespace PEXShared.Data
 
     public class NCAAFConferenceStandings
     {
-        private static NCAAFConferenceStandings _Instance = new NCAAFConferenceStandings();
-        public static NCAAFConferenceStandings Instance { get { return _Instance; } }
+        public static NCAAFConferenceStandings Instance { get { return FeedCache.Get<NCAAFConferenceStandings>(SportsCache.Feed("standings", SportsConstants.Sport.NCAAF)); } }
         public string NCAAFConferenceStandingsTimeStamp;
         public string ErrorString;
         public List<ConferenceStandings> ConferenceStandings = new List<ConferenceStandings>();
