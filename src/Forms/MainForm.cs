@@ -304,7 +304,9 @@ namespace Sports.Forms
             switch (view)
             {
                 case ViewTypes.SCOREBOARD:
-                    updated = SportsCache.Instance.UpdateScoreboard(SportsConstants.Sport.NONE, ps);
+                    updated = SportsSettings.Instance.UpdateChannels(ps);
+                    BuildSportsMenu();
+                    updated &= SportsCache.Instance.UpdateScoreboard(SportsConstants.Sport.NONE, ps);
                     // Team lists must be there before any scores are fetched.
                     _ScoreboardListHandler.CheckRequiredTeamLists(ps);
                     if (_Current == _Scoreboard)
