@@ -549,7 +549,7 @@ namespace Sports.UserControls
 			s = game.GameText;
             // "no-text" marks a game with no story; a placeholder message is shown in its place.
             if (s.Equals("no-text")) { s = Strings.NoStoryAvailable; }
-            SizeF sz = g.MeasureString(s, Constants.FontNormal);
+            SizeF sz = g.MeasureString(s, Constants.FontNormal, rcItem.Width - Configuration.ScaleX(10));
             g.DrawString(s, Constants.FontNormal, Constants.BlackBrush, new Rectangle(rcItem.X, rcItem.Y + Configuration.ScaleY(10), rcItem.Width - Configuration.ScaleX(10), (int)sz.Height));
             // The extra 70 scaled pixels leave blank space below the story at the end of the
             // scroll range.
