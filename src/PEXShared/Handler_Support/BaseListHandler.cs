@@ -45,5 +45,13 @@ namespace PEXShared.Handler_Support
         protected virtual void OnDrawItem(Graphics g, Rectangle rc, int ndx, int OrigNdx)
         {
         }
+
+        /// <summary>
+        /// What the row itself does when it is chosen, before the list raises ListItemSelected:
+        /// nothing, but a check list toggles its box.
+        /// </summary>
+        internal virtual void OnAction(int ndx)
+        {
+        }
     }
 }
