@@ -2,8 +2,14 @@ using System.Windows.Forms;
 
 namespace PEXShared.Controls.DataEntry
 {
-    // STUB (issue 4)
+    /// <summary>
+    /// The drop-down list a RenderedControl opens over a field while it is edited.
+    /// </summary>
     public class ExpressComboBox : ComboBox
     {
+        public ExpressComboBox()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+        }
     }
 }
