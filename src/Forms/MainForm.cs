@@ -92,7 +92,7 @@ namespace Sports.Forms
             _MenuDetails.Text = Strings.Details;
             _MenuDetails.Click += delegate { _GameView.DisplayDetails(); };
             _MenuStory.Click += delegate { _GameView.DisplayFullStory(); };
-            Menu = new MainMenu(new MenuItem[] { _MenuBack, _MenuSports, _MenuUpdate, _MenuSettings, _MenuDetails, _MenuStory });
+            Menu = new MainMenu(new MenuItem[] { _MenuBack, _MenuSports, _MenuUpdate });
             BuildSportsMenu();
 
             _ScoreboardListHandler.Reload();
@@ -103,7 +103,8 @@ namespace Sports.Forms
 
         #region Menu
         /// <summary>
-        /// The scoreboard and every category the settings mark visible.
+        /// The scoreboard and every category the settings mark visible, then the game's Details
+        /// and Recap or Preview (on a game only) and the settings.
         /// </summary>
         private void BuildSportsMenu()
         {
@@ -116,6 +117,7 @@ namespace Sports.Forms
                 string category = item.CategoryID;
                 _MenuSports.MenuItems.Add(CategoryTitle(category), delegate { OpenCategory(category); });
             }
+            _MenuSports.MenuItems.AddRange(new MenuItem[] { new MenuItem("-"), _MenuDetails, _MenuStory, _MenuSettings });
         }
 
         private static string CategoryTitle(string category)
@@ -418,11 +420,12 @@ namespace Sports.Forms
             ScoreboardCategory category = e.Item as ScoreboardCategory;
             if (category == null)
                 return;
-            if (_Scoreboard.SportMode == category.Category)
-                _Scoreboard.Reset();
-            else
-                _Scoreboard.SportMode = category.Category;
+            _Scoreboard.SportMode = category.Category;
             ShowView(_Scoreboard, true);
+            // A scoreboard not fetched yet is fetched on opening; either way today's game is selected.
+            if (SportsCache.Instance.GetScoreboardScores(category.Category).Count == 0)
+                HandleUpdate(ViewTypes.SCOREBOARD);
+            _Scoreboard.Reset();
         }
 
         private void Scoreboard_GameItemSelected(object sender, SBListEventArgs e)
