@@ -45,11 +45,13 @@ namespace Sports.Tests
         }
 
         /// <summary>
-        /// Picks an item in the combo box the selector row has open.
+        /// Picks an item in the list the selector row has open, which closes it.
         /// </summary>
         private static void Choose(RenderedControl selectors, int item)
         {
-            Child<ExpressComboBox>(selectors).SelectedIndex = item;
+            ExpressComboBox combo = Child<ExpressComboBox>(selectors);
+            combo.SelectedIndex = item;
+            combo.DroppedDown = false;
         }
 
         [Fact]
