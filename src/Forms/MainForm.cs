@@ -16,7 +16,8 @@ namespace Sports.Forms
 {
     /// <summary>
     /// The program's window. It creates every view once, docks each as its own direct child and
-    /// shows one at a time; the menu, the keys and the updates go to the visible view.
+    /// shows one at a time; the menu, the keys and the updates go to the visible view. A view
+    /// opened with nothing in the cache for it is updated at once.
     /// </summary>
     public class MainForm : Form
     {
@@ -160,6 +161,8 @@ namespace Sports.Forms
                 case "NCAAW":
                     _SportView.SportMode = (SportsConstants.Sport)Enum.Parse(typeof(SportsConstants.Sport), category);
                     ShowView(_SportView, true);
+                    if (SportsSettings.Instance.TeamListNeeded(_SportView.SportMode))
+                        HandleUpdate(ViewTypes.SPORT);
                     break;
                 case "RACING":
                     ShowView(_RacingList, true);
@@ -176,6 +179,8 @@ namespace Sports.Forms
             _StoryList.Invalidate();
             ShowView(_StoryList, true);
             Text = CategoryTitle(category);
+            if (_StoryListHandler.GetNumItems() == 0)
+                HandleUpdate(ViewTypes.NEWS);
             if (_StoryListHandler.GetNumItems() == 0)
                 _Status.Text = Strings.NoStoriesExist;
         }
@@ -446,6 +451,9 @@ namespace Sports.Forms
                 _RacingCupView.NASCAR = entry == "NASCAR";
                 _RacingCupView.Reload();
                 ShowView(_RacingCupView, true);
+                int drivers = _RacingCupView.NASCAR ? SportsCache.Instance.NASCARDriversRank.Drivers.Count : SportsCache.Instance.FormulaDriversRank.Drivers.Count;
+                if (drivers == 0)
+                    HandleUpdate(ViewTypes.RACING);
             }
             else if (entry != null)
             {
@@ -476,7 +484,7 @@ namespace Sports.Forms
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             ISupportTabbing view = _Current as ISupportTabbing;
-            if (view != null && !(FocusedControl() is ComboBox))
+            if (view != null && !ComboBoxOpen())
             {
                 switch (keyData)
                 {
@@ -493,9 +501,19 @@ namespace Sports.Forms
         protected override void OnKeyDown(KeyEventArgs e)
         {
             ISupportTabbing view = _Current as ISupportTabbing;
-            if (view != null && !(FocusedControl() is ComboBox) && view.HandleKey(e))
+            if (view != null && !ComboBoxOpen() && view.HandleKey(e))
                 e.Handled = true;
             base.OnKeyDown(e);
+        }
+
+        /// <summary>
+        /// True while a view's combo box has the keys (a closed one may still be the active control
+        /// of its former parent).
+        /// </summary>
+        private bool ComboBoxOpen()
+        {
+            Control focused = FocusedControl();
+            return focused is ComboBox && focused.Parent != null && focused.ContainsFocus;
         }
 
         private Control FocusedControl()

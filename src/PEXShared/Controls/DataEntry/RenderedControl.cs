@@ -224,12 +224,16 @@ namespace PEXShared.Controls.DataEntry
             // Cleared first: a handler that ends the edit again finds none open.
             _Combo = null;
             _EditField = null;
-            bool focused = cb.Focused;
             cb.DroppedDown = false;
             Controls.Remove(cb);
-            // The main form leaves the arrows to a focused combo box, so the focus must not stay there.
-            if (focused)
-                Focus();
+            // The main form leaves the arrows to a focused combo box, so the focus must not stay
+            // there; nor may it go with the combo box, or the keys would reach no control. A view
+            // may hide this row while it ends the edit: then the nearest shown parent takes it.
+            Control target = this;
+            while (target != null && !target.CanFocus)
+                target = target.Parent;
+            if (target != null)
+                target.Focus();
             if (CustomFormDeactivateItem != null)
                 CustomFormDeactivateItem(this, new CustomFormEventArgs(field, cb));
             // This may run inside the combo box's own SelectedIndexChanged: it goes once that is over.
