@@ -363,7 +363,7 @@ namespace Sports.Forms
             if (awayTeam == null || homeTeam == null)
                 return;
             // A scoreboard game takes its sport from the scoreboard, any other from the sport's page.
-            _GameView.SportMode = _Current == _Scoreboard ? GameSport(_Scoreboard.SportMode) : _SportView.SportMode;
+            _GameView.SportMode = _Current == _Scoreboard ? SportsCache.TeamSport(_Scoreboard.SportMode) : _SportView.SportMode;
             _GameView.AwayTeam = awayTeam;
             _GameView.HomeTeam = homeTeam;
             _GameView.Date = date;
@@ -372,22 +372,6 @@ namespace Sports.Forms
             if (GameCache.GetGame(_GameView.SportMode, date, awayTeam.TeamID, homeTeam.TeamID) == null)
                 HandleUpdate(ViewTypes.GAME);
             _GameView.DisplayDetails();
-        }
-
-        /// <summary>
-        /// The three baseball scoreboards show MLB games.
-        /// </summary>
-        private static SportsConstants.Sport GameSport(SportsConstants.Sport category)
-        {
-            switch (category)
-            {
-                case SportsConstants.Sport.MLB_AL:
-                case SportsConstants.Sport.MLB_NL:
-                case SportsConstants.Sport.MLB_ML:
-                    return SportsConstants.Sport.MLB;
-                default:
-                    return category;
-            }
         }
 
         public void LoadNascarRaceDetails(NASCAREvent raceEvent)
