@@ -196,6 +196,7 @@ namespace Sports.Forms
             }
             else
             {
+                _Settings.SportMode = SportsConstants.Sport.NONE;
                 _Settings.SportsSettingsView = true;
             }
             ShowView(_Settings, true);

@@ -286,5 +286,19 @@ namespace Sports.Tests
             string saved = File.ReadAllText(Path.Combine(ExpressSettings.CacheFolder, "settings.xml"));
             Assert.Contains("<string>" + team + "</string>", saved);
         }
+
+        [Fact]
+        public void TheCategoryPageShowsNoSelectorRowAfterACollegeSportsSettings()
+        {
+            Menu(Sports.Data.Strings.BasketballNCAAM).PerformClick();
+            Menu(Sports.Data.Strings.SportsSettings).PerformClick();
+            SettingsView settings = View<SettingsView>();
+            Assert.Contains(settings.Controls.OfType<RenderedControl>(), c => c.Visible);
+            Menu(SharedStrings.Back).PerformClick();
+            Menu(Sports.Data.Strings.Scoreboard).PerformClick();
+            Menu(Sports.Data.Strings.SportsSettings).PerformClick();
+            Assert.True(settings.SportsSettingsView);
+            Assert.DoesNotContain(settings.Controls.OfType<RenderedControl>(), c => c.Visible);
+        }
     }
 }
