@@ -89,14 +89,11 @@ namespace PEXShared.Data
         }
 
         /// <summary>
-        /// Fetches the list of scoreboards and, unless category is NONE, that scoreboard's scores.
+        /// Fetches the list of scoreboards when category is NONE, else that scoreboard's scores.
         /// </summary>
         public bool UpdateScoreboard(SportsConstants.Sport category, SupercallProxyServer ps)
         {
-            bool updated = FeedCache.Fetch(ps, CategoriesFeed);
-            if (category != SportsConstants.Sport.NONE)
-                updated &= FeedCache.Fetch(ps, Feed("scoreboard", category));
-            return updated;
+            return FeedCache.Fetch(ps, category == SportsConstants.Sport.NONE ? CategoriesFeed : Feed("scoreboard", category));
         }
 
         /// <summary>
