@@ -102,9 +102,11 @@ namespace Sports.UserControls
       if (TotalHeight != hiddenPanel.Size.Height)
         hiddenPanel.Size = new Size(1, TotalHeight);
       // A reload can shrink the list. The selection is clamped to the last item, and becomes -1
-      // when the list is empty.
+      // when the list is empty, until a reload fills it again.
       if (SelectedIndex >= Items.Count)
         SelectedIndex = Items.Count - 1;
+      if (SelectedIndex < 0 && Items.Count > 0)
+        SelectedIndex = 0;
       Cursor.Current = Cursors.Default;
       SetInitialScrollPosition();
     }
@@ -578,6 +580,10 @@ namespace Sports.UserControls
         else
           g.FillRectangle(Constants.InactiveShadingBrush, rc);
       }
+      // Stores the whole item, date header included, so HitTarget and EnsureSelectedItemVisible
+      // work with it in client coordinates as of the last paint. Items that were never painted
+      // keep Rectangle.Empty.
+      this.rcItem = rc;
       if (DrawDate)
       {
         Rectangle rcLocalDateText = rc;
@@ -712,10 +718,6 @@ namespace Sports.UserControls
         }
       }
       g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom - 1, rc.Right, rc.Bottom - 1);
-      // Stores the rectangle after the date header was trimmed off, so HitTarget and
-      // EnsureSelectedItemVisible work with the item body in client coordinates as of the last
-      // paint. Items that were never painted keep Rectangle.Empty.
-      this.rcItem = rc;
     }
   }
 

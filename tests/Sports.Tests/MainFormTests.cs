@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PEXShared;
@@ -163,6 +164,32 @@ namespace Sports.Tests
             Assert.Equal(chosen.AwayTeamCode, game.AwayTeam.TeamID);
             Assert.Equal(chosen.HomeTeamCode, game.HomeTeam.TeamID);
             Assert.Equal(chosen.Date, game.Date);
+        }
+
+        [Fact]
+        public void AScoreboardOpenedOfflineSelectsItsFirstGameOnceAnUpdateFillsIt()
+        {
+            string server = ExpressSettings.ServerUrl;
+            ExpressSettings.ServerUrl = server + "offline/";
+            Press(Keys.Down, Keys.Down, Keys.Enter);
+            Menu(SharedStrings.Update).PerformClick();
+            Assert.Equal(SharedStrings.UpdateFailed, Status);
+            ExpressSettings.ServerUrl = server;
+            Menu(SharedStrings.Update).PerformClick();
+            ScoreboardControl scoreboard = View<ScoreboardControl>();
+            ScoreboardItem chosen = null, changed = null;
+            scoreboard.GameItemSelected += (s, e) => chosen = (ScoreboardItem)e.Item;
+            scoreboard.GameItemChanged += (s, e) => changed = (ScoreboardItem)e.Item;
+
+            Press(Keys.Enter);
+            Assert.Same(SportsCache.Instance.GetScoreboardScores(scoreboard.SportMode)[0], chosen);
+
+            // A click on the first game's date header picks that game.
+            Menu(SharedStrings.Back).PerformClick();
+            Press(Keys.Down);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(scoreboard, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 2, 0) });
+            Assert.Same(chosen, changed);
         }
 
         [Fact]
