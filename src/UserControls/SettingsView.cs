@@ -157,6 +157,7 @@ namespace Sports.UserControls
 		private void Conference_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ExpressComboBox cb = sender as ExpressComboBox;
+			SaveAndNavigate();
 			if (cb.SelectedIndex == 0)
 				SelectedConference = SharedStrings.All;
 			else
@@ -195,6 +196,7 @@ namespace Sports.UserControls
 		private void rcSelectors_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ExpressComboBox cb = sender as ExpressComboBox;
+			SaveAndNavigate();
 			if (cb.SelectedIndex == 0)
 			{
 				_PageNumber = 0;
@@ -207,7 +209,6 @@ namespace Sports.UserControls
 				lbl_Header.Visible = rcConfs.Visible = CheckList.Visible = cb_ConfAllTeams.Visible = true;
 				cb_WeeklyIncDetails.Visible = false;
 			}
-			SaveAndNavigate();
 			Reload();
 		}
 		private void LoadSelector()
@@ -474,6 +475,7 @@ namespace Sports.UserControls
 			set
 			{
 				_SportMode = value;
+				SelectedConference = SharedStrings.All;
 				if (_SportMode == SportsConstants.Sport.NCAAB ||
 					_SportMode == SportsConstants.Sport.NCAAW ||
 					_SportMode == SportsConstants.Sport.NCAAF)

@@ -315,6 +315,33 @@ namespace Sports.Tests
         }
 
         [Fact]
+        public void CollegeSettingsKeepTheChecksOfEachPageAndFilterAndStartTheNextSportUnfiltered()
+        {
+            Menu(Sports.Data.Strings.BasketballNCAAM).PerformClick();
+            Menu(Sports.Data.Strings.SportsSettings).PerformClick();
+            SettingsView settings = View<SettingsView>();
+            SportsSettings chosen = SportsSettings.Instance;
+            // The first conference is checked on its page, then the teams page is picked.
+            Press(Keys.Down, Keys.Enter, Keys.Up, Keys.Enter);
+            Choose(settings, 1);
+            Assert.Equal(new[] { "ACC" }, chosen.GetSelectedConferenceList(SportsConstants.Sport.NCAAB));
+            Assert.Empty(chosen.GetSelectedTeamList(SportsConstants.Sport.NCAAB));
+
+            // The first team is checked, then the list is narrowed to the Big Ten.
+            Press(Keys.Down, Keys.Down, Keys.Enter, Keys.Up, Keys.Enter);
+            Choose(settings, 2);
+            Assert.Equal(new[] { "DUKE" }, chosen.GetSelectedTeamList(SportsConstants.Sport.NCAAB));
+
+            Menu(SharedStrings.Back).PerformClick();
+            Menu(Sports.Data.Strings.BasketballNCAAW).PerformClick();
+            Menu(Sports.Data.Strings.SportsSettings).PerformClick();
+            Press(Keys.Enter);
+            Choose(settings, 1);
+            CheckBoxControlHandler teams = (CheckBoxControlHandler)settings.Controls.OfType<RenderedListControl>().Single().SupportRenderedListHandler;
+            Assert.Equal(SportsCache.Instance.GetTeamList(SportsConstants.Sport.NCAAW).Count, teams.GetNumItems());
+        }
+
+        [Fact]
         public void TheCategoryPageShowsNoSelectorRowAfterACollegeSportsSettings()
         {
             Menu(Sports.Data.Strings.BasketballNCAAM).PerformClick();
