@@ -413,10 +413,10 @@ namespace Sports.UserControls
 
                 Invalidate();
             }
-            else if (Math.Abs(AutoScrollPosition.Y) + ClientRectangle.Height != hiddenPanel.Height)
+            else if (Math.Abs(AutoScrollPosition.Y) + ClientRectangle.Height < hiddenPanel.Height)
             {
-                // If the content is shorter than the client area, this computes a negative offset;
-                // the scrolling control clamps such values.
+                // Less than one step is left: snap to the bottom. Content shorter than the client
+                // area has nothing to scroll and ends here.
                 AutoScrollPosition = new Point(0, hiddenPanel.Height - ClientRectangle.Height);
             }
             else

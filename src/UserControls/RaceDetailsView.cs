@@ -421,7 +421,7 @@ namespace Sports.UserControls
 				// With less than one step left, the view snaps to the bottom, offset equal to
 				// panel height minus client height (300 in the example). Returning false at the
 				// bottom tells the caller nothing moved.
-				if (Math.Abs(this.AutoScrollPosition.Y)+this.ClientRectangle.Height!=this.hiddenPanel.Height)
+				if (Math.Abs(this.AutoScrollPosition.Y)+this.ClientRectangle.Height<this.hiddenPanel.Height)
 				{
 					this.AutoScrollPosition=new Point (0,this.hiddenPanel.Height-this.ClientRectangle.Height);				
 					return true;

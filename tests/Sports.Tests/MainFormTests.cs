@@ -247,6 +247,11 @@ namespace Sports.Tests
             Assert.Same(driver, Shown);
             Assert.True(driver.NASCAR);
             Assert.Equal(0, driver.DriverIndex);
+            // In a taller window the profile fits: Down has nothing to scroll and says so.
+            _Form.Height += 400;
+            Application.DoEvents();
+            Assert.False(driver.MoveDown());
+            _Form.Height -= 400;
 
             // Back, up to the picker, the schedule, and its first race.
             Menu(SharedStrings.Back).PerformClick();
@@ -256,6 +261,11 @@ namespace Sports.Tests
             RaceDetailsView race = View<RaceDetailsView>();
             Assert.Same(race, Shown);
             Assert.Same(SportsCache.Instance.NASCAREvents.Events[0], race.NascarEvent);
+            // The third race is still to come; its short summary has nothing to scroll.
+            Menu(SharedStrings.Back).PerformClick();
+            Press(Keys.Down, Keys.Down, Keys.Enter);
+            Assert.Same(SportsCache.Instance.NASCAREvents.Events[2], race.NascarEvent);
+            Assert.False(race.MoveDown());
 
             Menu(SharedStrings.Back).PerformClick();
             Menu(SharedStrings.Back).PerformClick();
