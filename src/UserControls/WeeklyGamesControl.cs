@@ -293,9 +293,9 @@ namespace Sports.UserControls
 			}
 
 
-			// Each row is the font height plus 5. For example, 12 items at a font height of 14
-			// give 12 * 19 = 228.
-			totalHeight = Items.Count * (Constants.FontNormalHeight + 5);
+			// Each row is the font height plus 5 scaled pixels, as painted. For example, 12 items
+			// at a font height of 14 give 12 * 19 = 228 at scale 1.
+			totalHeight = Items.Count * (Constants.FontNormalHeight + Configuration.ScaleY(5));
 
 			return totalHeight;
 		}
@@ -304,10 +304,12 @@ namespace Sports.UserControls
 		{
 			int result = 0;
 
-			// Dates are compared as strings. Within one date, an empty Time becomes
+			// Dates are compared as days, the year taken as the headings take it, so a week that
+			// runs into January sorts after December. Within one date, an empty Time becomes
 			// DateTime.MinValue and sorts before timed games. "ET" is removed before the time is
 			// parsed.
-			result = item1.Date.CompareTo(item2.Date);
+			result = Utility.ParseDateTime(Utility.ConvertMMDDDateToLongDateString(item1.Date, item1 is WeeklyLitePreviousItem))
+				.CompareTo(Utility.ParseDateTime(Utility.ConvertMMDDDateToLongDateString(item2.Date, item2 is WeeklyLitePreviousItem)));
 			if (result == 0)
 			{
 				// sort by time
@@ -473,11 +475,11 @@ namespace Sports.UserControls
 
 		private bool SelectedItemVisible()
 		{
-			int rowHeight = _SelectedRow * Configuration.ScaleY(20);
+			int rowHeight = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
 			Rectangle rcSmall, rcLarge;
 
 			// selected row bounding box
-			rcSmall = new Rectangle(this.ClientRectangle.Left, rowHeight, this.ClientRectangle.Width, Configuration.ScaleY(20));
+			rcSmall = new Rectangle(this.ClientRectangle.Left, rowHeight, this.ClientRectangle.Width, Constants.FontNormalHeight + Configuration.ScaleY(5));
 
 			// visible bounding box
 			rcLarge = this.ClientRectangle;

@@ -12,6 +12,7 @@ using PEXShared.Controls;
 using PEXShared.Controls.DataEntry;
 using PEXShared.Data;
 using PEXShared.Handler_Support;
+using PEXShared.Miscellaneous;
 using Sports.Forms;
 using Sports.UserControls;
 using Xunit;
@@ -229,6 +230,49 @@ namespace Sports.Tests
             story.PerformClick();
             Assert.True(story.Checked);
             Assert.False(Menu(Sports.Data.Strings.Details).Checked);
+        }
+
+        [Fact]
+        public void WeeklyGamesListTheWeekByDayIntoTheNewYearScrollRowByRowAndAGameOpensGameView()
+        {
+            // The cached week of two conferences: four games played on 12/28, five coming on 01/02.
+            Func<string, string, int, string> games = (item, day, count) => string.Concat(Enumerable.Range(0, count).Select(i =>
+                "<" + item + "><Time>6:00 PM</Time><AwayTeam><TeamID>T" + i + "</TeamID><City>T" + i + "</City></AwayTeam>"
+                + "<HomeTeam><TeamID>" + day + "</TeamID><City>" + day + "</City></HomeTeam><Score>70-60</Score></" + item + ">"));
+            string week = "<WeeklyLiteCollege><WeeklyConferenceList><WeeklyLiteCollegeConference><WeeklyPreviousList><WeeklyLiteDayPrevious>"
+                + "<Date>12/28</Date><WeeklyLitePreviousItems>" + games("WeeklyLitePreviousItem", "DUKE", 4) + "</WeeklyLitePreviousItems>"
+                + "</WeeklyLiteDayPrevious></WeeklyPreviousList></WeeklyLiteCollegeConference><WeeklyLiteCollegeConference>"
+                + "<WeeklyCurrentFutureList><WeeklyLiteDayCurrentFuture><Date>01/02</Date><WeeklyLiteCurrentFutureItems>"
+                + games("WeeklyLiteCurrentFutureItem", "PUR", 5) + "</WeeklyLiteCurrentFutureItems></WeeklyLiteDayCurrentFuture>"
+                + "</WeeklyCurrentFutureList></WeeklyLiteCollegeConference></WeeklyConferenceList></WeeklyLiteCollege>";
+            string file = Path.Combine(ExpressSettings.CacheFolder, "weekly", "ncaab.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, week);
+
+            Menu(Sports.Data.Strings.BasketballNCAAM).PerformClick();
+            SportView sport = View<SportView>();
+            Press(Keys.Enter);
+            Choose(sport, 1);
+            WeeklyGamesControl weekly = sport.Controls.OfType<WeeklyGamesControl>().Single();
+            Assert.True(weekly.Visible);
+
+            // Ten rows fit: down into the list to its tenth row, which is shown without a scroll;
+            // the eleventh scrolls the list by one row.
+            int row = Constants.FontNormalHeight + Configuration.ScaleY(5);
+            _Form.Height += 10 * row - weekly.ClientSize.Height;
+            Press(Keys.Down, Keys.Down);
+            Press(Enumerable.Repeat(Keys.Down, 9).ToArray());
+            Assert.Equal(0, weekly.AutoScrollPosition.Y);
+            Press(Keys.Down);
+            Assert.Equal(-row, weekly.AutoScrollPosition.Y);
+
+            // The first game under the first heading is the one of December.
+            Press(Enumerable.Repeat(Keys.Up, 9).ToArray());
+            Press(Keys.Enter);
+            GameView game = View<GameView>();
+            Assert.Same(game, Shown);
+            Assert.Equal("12/28", game.Date);
+            Assert.Equal("DUKE", game.HomeTeam.TeamID);
         }
 
         [Fact]
