@@ -230,6 +230,9 @@ namespace Sports.Tests
             story.PerformClick();
             Assert.True(story.Checked);
             Assert.False(Menu(Sports.Data.Strings.Details).Checked);
+            // The story, wrapped to the view's width, runs past its foot: the scroll range holds it.
+            game.Refresh();
+            Assert.True(game.DisplayRectangle.Height > game.ClientSize.Height);
         }
 
         [Fact]
