@@ -140,9 +140,9 @@ namespace Sports.UserControls {
                 r.X = Configuration.ScaleX(10);
                 g.DrawString(Strings.Penalty, Constants.FontNormal, Constants.BlackBrush, r);
                 r.X = Configuration.ScaleX(110);
-                g.DrawString(ng._AwayStats.Penalties.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
+                g.DrawString(ng._AwayStats.FirstDownsByPenalty.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
                 r.X += Configuration.ScaleX(40);
-                g.DrawString(ng._HomeStats.Penalties.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
+                g.DrawString(ng._HomeStats.FirstDownsByPenalty.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
                 r.Y += Constants.FontNormalHeight;
                 r.X = Configuration.ScaleX(5);
                 g.DrawString(Strings.DownEff3, Constants.FontNormal, Constants.BlackBrush, r);

@@ -8,6 +8,7 @@ namespace PEXShared.Data
         public int FirstDowns;
         public int FirstDownsByPass;
         public int FirstDownsByRun;
+        public int FirstDownsByPenalty;
         public int Penalties;
         public int ThirdDownConversions;
         public int ThirdDownAttempts;
