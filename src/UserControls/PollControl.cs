@@ -38,6 +38,7 @@ namespace Sports.UserControls
                     // AutoScroll show a vertical scrollbar of the right range.
                     hiddenPanel.Size = new Size(1, TotalHeight);
                     Reset();
+                    Invalidate();
                 }
             }
         }
