@@ -211,8 +211,9 @@ namespace Sports.UserControls
         rc.X += Configuration.ScaleX(10);
         g.DrawString(Data.Strings.Driver, Constants.FontBold, Constants.BlackBrush, rc);
 
-        // The right-hand columns are measured from the right edge: with a 155 px wide control at
-        // scale 1, Back starts at 70 and Points at 25.
+        // The right-hand columns are measured from rc.Right, which moved with rc.X as the rows'
+        // does in DriverListHandler, so each header starts 15 left of its column: with a 155 px
+        // wide control at scale 1, Back starts at 102 and Points at 57.
         rc.X = rc.Right - Configuration.ScaleX(85);
         g.DrawString(SharedStrings.Back, Constants.FontBold, Constants.BlackBrush, rc);
 
