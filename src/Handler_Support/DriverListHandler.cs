@@ -75,7 +75,7 @@ namespace Sports.Handler_Support
             if (NASCAR)
             {
                 Driver driver = SportsCache.Instance.NASCARDriversRank.Drivers[ndx];
-                if (driver == null) return;
+                if (driver == null) { pen.Dispose(); format.Dispose(); return; }
 
                 rc.X += Configuration.ScaleX(7);
                 g.DrawString(driver.Rank, Constants.FontNormal, Constants.BlackBrush, rc);
@@ -109,10 +109,14 @@ namespace Sports.Handler_Support
             {
                 // An index past the end of the list draws nothing.
                 if (ndx >= SportsCache.Instance.FormulaDriversRank.Drivers.Count)
+                {
+                    pen.Dispose();
+                    format.Dispose();
                     return;
+                }
 
                 FormulaDriver driver = SportsCache.Instance.FormulaDriversRank.Drivers[ndx];
-                if (driver == null) return;
+                if (driver == null) { pen.Dispose(); format.Dispose(); return; }
 
                 rc.X += Configuration.ScaleX(7);
                 g.DrawString(driver.Rank, Constants.FontNormal, Constants.BlackBrush, rc);
@@ -141,6 +145,7 @@ namespace Sports.Handler_Support
 
 
             pen.Dispose();
+            format.Dispose();
         }
 
         /// <summary>

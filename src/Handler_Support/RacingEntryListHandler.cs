@@ -117,6 +117,9 @@ namespace Sports.Handler_Support
       }
 
       g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom - 1, rc.Right, rc.Bottom - 1);
+      oFormat.Dispose();
+      if (image != null)
+        image.Dispose();
     }
     #endregion
   }

@@ -59,8 +59,10 @@ namespace Sports.Handler_Support {
                 // The index is not range-checked here as in GetItem; the caller must pass a valid
                 // index.
                 NASCAREvent details                           = SportsCache.Instance.NASCAREvents.Events[ndx];
-                if( details == null )
+                if( details == null ) {
+                    headerPen.Dispose();
                     return;
+                }
 
                 rc.X                                         += Configuration.ScaleX(5);
                 char[] splitter                               = new char[] {' '};
@@ -116,8 +118,10 @@ namespace Sports.Handler_Support {
             }
             else {
                 FormulaEvent details                          = SportsCache.Instance.FormulaEvents.Events[ndx];
-                if( details == null )
+                if( details == null ) {
+                    headerPen.Dispose();
                     return;
+                }
 
                 rc.X                                         += Configuration.ScaleX(5);
                 char[] splitter                               = new char[] {' '};

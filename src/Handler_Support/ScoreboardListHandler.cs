@@ -112,6 +112,7 @@ namespace Sports.Handler_Support
       format.Alignment = StringAlignment.Near;
       format.LineAlignment = StringAlignment.Center;
       g.DrawString(scoreboard, Constants.FontNormal, Constants.BlackBrush, rc, format);
+      format.Dispose();
 
       // Draw separator line.
       g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom - 1, rc.Right, rc.Bottom - 1);

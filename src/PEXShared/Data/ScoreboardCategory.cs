@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using PEXShared.Miscellaneous;
 
@@ -11,13 +12,18 @@ namespace PEXShared.Data
         public SportsConstants.Sport Category;
         public string SportDesc;
 
+        private static readonly Dictionary<SportsConstants.Sport, Image> _Images = new Dictionary<SportsConstants.Sport, Image>();
+
         /// <summary>
         /// The category's logo, embedded as ExpressResources.Sports.&lt;category&gt;.png; null when
-        /// the program has none.
+        /// the program has none. It is loaded once and shared by every row that draws it.
         /// </summary>
         public static Image GetImage(SportsConstants.Sport sport)
         {
-            return Utility.LoadImage("ExpressResources.Sports." + sport + ".png");
+            Image image;
+            if (!_Images.TryGetValue(sport, out image))
+                _Images[sport] = image = Utility.LoadImage("ExpressResources.Sports." + sport + ".png");
+            return image;
         }
     }
 }
