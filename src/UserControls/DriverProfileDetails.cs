@@ -244,6 +244,7 @@ namespace Sports.UserControls
                     // The divider runs to the bottom of the last row, so its end is one row height
                     // past Rect.Y.
                     g.DrawLine(LinePen, Configuration.ScaleX(120), iStartLineY, Configuration.ScaleX(120), Rect.Y + Constants.FontBoldHeight);
+                    StrFormat2.Dispose();
                 }
                 else
                 {
@@ -361,11 +362,12 @@ namespace Sports.UserControls
                     g.DrawString(Driver.Bonus, Constants.FontBold, Constants.BlackBrush, Rect);
 
                     Rect.X = Configuration.ScaleX(5);
-                    // This extra row step leaves the same trailing space as the stock-car branch
-                    // before the bottom margin.
+                    // This extra row step moves Rect.Y to the bottom of the last row, so the
+                    // divider ends there.
                     Rect.Y += Constants.FontBoldHeight;
 
-                    g.DrawLine(LinePen, Configuration.ScaleX(120), iStartLineY, Configuration.ScaleX(120), Rect.Y + Constants.FontBoldHeight);
+                    g.DrawLine(LinePen, Configuration.ScaleX(120), iStartLineY, Configuration.ScaleX(120), Rect.Y);
+                    StrFormat2.Dispose();
                 }
 
                 // A 20-unit bottom margin below the last row, counted in the scroll height.
