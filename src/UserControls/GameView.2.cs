@@ -317,6 +317,7 @@ namespace Sports.UserControls
 				hiddenPanel.Height = r.Y - this.AutoScrollPosition.Y;
 				sb.Dispose();
 				p.Dispose();
+				sf.Dispose();
 			}
 		}
 		#endregion

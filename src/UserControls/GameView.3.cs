@@ -509,6 +509,7 @@ namespace Sports.UserControls
 				// exception above would skip this.
 				tealBrush.Dispose();
 				pen.Dispose();
+				format.Dispose();
 			}
 		}
 

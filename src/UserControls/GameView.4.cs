@@ -306,6 +306,7 @@ namespace Sports.UserControls {
                 // path. An exception thrown earlier in drawing leaves them to the finalizer.
                 brush.Dispose();
                 pen.Dispose();
+                stringFormat.Dispose();
             }
         }
         #endregion

@@ -267,10 +267,11 @@ namespace Sports.UserControls
                 }
             }
 
-            // The pen and header brush are created per call and released here; the StringFormat is
-            // not, and an exception from any draw call above skips both of these lines.
+            // The pen, header brush and StringFormat are created per call and released here; an
+            // exception from any draw call above skips these lines.
             HeaderBrush.Dispose();
             pen.Dispose();
+            sf.Dispose();
         }
 	}
 }

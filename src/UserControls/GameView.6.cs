@@ -265,6 +265,7 @@ namespace Sports.UserControls {
 				// release their GDI+ handles.
 				bBrush.Dispose();
 				p.Dispose();
+				sf.Dispose();
 			}
 		}
 	}

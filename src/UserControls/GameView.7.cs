@@ -109,6 +109,7 @@ namespace Sports.UserControls
                 // The pen and brush are created on every paint, so they are disposed here.
                 sb.Dispose();
                 pn.Dispose();
+                sfc.Dispose();
             }
         }
         private void PaintNCAAFGame(Graphics g, Game gm)
@@ -294,6 +295,7 @@ namespace Sports.UserControls
                 hiddenPanel.Height = rectangle.Y - AutoScrollPosition.Y;
                 sb.Dispose();
                 pn.Dispose();
+                sfc.Dispose();
             }
         }
         /// <summary>

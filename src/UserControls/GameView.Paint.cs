@@ -351,6 +351,7 @@ private void PaintMLBGame(Graphics g, Game gm)
         // brushes and fonts are left alone.
         headerBrush.Dispose();
         blackPen.Dispose();
+        centerAlignment.Dispose();
     }
 }
     }

@@ -272,6 +272,7 @@ namespace Sports.UserControls
 
 			// dispose
 			pn.Dispose();
+			sf.Dispose();
 		}
 
 		void PaintNHLGameStory(Graphics g, Game gm)
@@ -313,6 +314,7 @@ namespace Sports.UserControls
 
 			// update width & height
 			hiddenPanel.Height = rcItem.Y - this.AutoScrollPosition.Y;
+			sf.Dispose();
 		}
 
 		void PaintNFLGameStory(Graphics g, Game gm)
@@ -362,6 +364,7 @@ namespace Sports.UserControls
 
 			// dispose
 			pn.Dispose();
+			sf.Dispose();
 		}
 
 		void PaintNCAABGameStory(Graphics g, Game gm)
@@ -403,6 +406,7 @@ namespace Sports.UserControls
 
 			// update width & height
 			hiddenPanel.Height = rcItem.Y - this.AutoScrollPosition.Y;
+			sf.Dispose();
 		}
 
 		void PaintNCAAWGameStory(Graphics g, Game gm)
@@ -444,6 +448,7 @@ namespace Sports.UserControls
 
 			// update width & height
 			hiddenPanel.Height = rcItem.Y - this.AutoScrollPosition.Y;
+			sf.Dispose();
 		}
 
 		void PaintNCAAFGameStory(Graphics g, Game gm)
@@ -485,6 +490,7 @@ namespace Sports.UserControls
 
 			// update width & height
 			hiddenPanel.Height = rcItem.Y - this.AutoScrollPosition.Y;
+			sf.Dispose();
 		}
 
 		void PaintMLBGameStory(Graphics g, Game gm)
@@ -533,6 +539,7 @@ namespace Sports.UserControls
 			
 			// dispose
 			pn.Dispose();
+			sf.Dispose();
 		}
 
 		/// <summary>

@@ -102,6 +102,7 @@ namespace Sports.UserControls
 				// Subtracting the scroll offset gives the content height whatever the scroll
 				// position. For example, a scroll of -40 with a final Y of 260 gives 300.
 				hiddenPanel.Height=rcItem.Y-this.AutoScrollPosition.Y;
+				sf.Dispose ();
 				return false;
 			}
 			if (!NASCAR && _FormulaEvent != null && String.Compare(_FormulaEvent.Status,"Pre-Race",true)==0)
@@ -121,6 +122,7 @@ namespace Sports.UserControls
 				g.DrawString (_FormulaEvent.TrackName,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (20);
 				hiddenPanel.Height=rcItem.Y-this.AutoScrollPosition.Y;
+				sf.Dispose ();
 				return false;
 			}
 			return true;
@@ -217,7 +219,7 @@ namespace Sports.UserControls
 				{
 					// The shaded band starts one font height above the row baseline and is 35
 					// units tall. It covers both name lines, drawn 10 above and 5 below Y.
-					g.FillRectangle (new SolidBrush (this._AltColor),0,rcItem.Y-Constants.FontNormalHeight,rcItem.Width,Configuration.ScaleY (35));
+					using (SolidBrush altBrush=new SolidBrush (this._AltColor)) g.FillRectangle (altBrush,0,rcItem.Y-Constants.FontNormalHeight,rcItem.Width,Configuration.ScaleY (35));
 				}
 				g.DrawString (res.Place,Constants.FontNormal,Constants.BlackBrush,rcItem);
 				rcItem.X+=Configuration.ScaleX (20);
@@ -244,6 +246,7 @@ namespace Sports.UserControls
 			}
 			hBrush.Dispose ();
 			hPen.Dispose ();
+			sfRace.Dispose ();
 		}
 		private void PaintFormula(Graphics g,ref Rectangle rcItem)
 		{
@@ -300,7 +303,7 @@ namespace Sports.UserControls
 				}
 				if (i%2!=0)
 				{
-					g.FillRectangle (new SolidBrush (this._AltColor),0,rcItem.Y-Constants.FontNormalHeight,rcItem.Width,Configuration.ScaleY (35));
+					using (SolidBrush altBrush=new SolidBrush (this._AltColor)) g.FillRectangle (altBrush,0,rcItem.Y-Constants.FontNormalHeight,rcItem.Width,Configuration.ScaleY (35));
 				}
 				rcItem.X=Configuration.ScaleX (5);
 				g.DrawString (res.Place,Constants.FontNormal,Constants.BlackBrush,rcItem);
@@ -324,6 +327,7 @@ namespace Sports.UserControls
 			}
 			hBrush.Dispose ();
 			pen.Dispose ();
+			sfRace.Dispose ();
 		}
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{

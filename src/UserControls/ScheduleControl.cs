@@ -95,6 +95,13 @@ public class ScheduleControl : UserControl, ISupportTabbing
       this.AutoScroll = true;
    }
 
+   protected override void Dispose(bool disposing)
+   {
+      if (disposing)
+         _memGraphics.Dispose();
+      base.Dispose(disposing);
+   }
+
    /////////////////////////////////////////////////////////////////////////////////////////
    private void InitializeComponent()
    {

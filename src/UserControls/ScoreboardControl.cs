@@ -593,8 +593,9 @@ namespace Sports.UserControls
         format.Alignment = StringAlignment.Center;
         format.LineAlignment = StringAlignment.Center;
 
-        g.FillRectangle(new SolidBrush(Constants.ColorInactiveShading), rcLocalDateText);
+        g.FillRectangle(Constants.InactiveShadingBrush, rcLocalDateText);
         g.DrawString(sbItem.Date, Constants.FontBold, Constants.BlackBrush, rcLocalDateText, format);
+        format.Dispose();
 
         // The remaining layout starts below the date header.
         rc.Height -= rcLocalDateText.Height;
@@ -630,6 +631,7 @@ namespace Sports.UserControls
           tmp = sbItem.Winner;
         }
         g.DrawString(tmp, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
+        format.Dispose();
       }
       else
       {
@@ -716,6 +718,7 @@ namespace Sports.UserControls
             g.DrawString(sbItem.TimeRemaining, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
           }
         }
+        format.Dispose();
       }
       g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom - 1, rc.Right, rc.Bottom - 1);
     }

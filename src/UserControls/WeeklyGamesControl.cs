@@ -74,6 +74,13 @@ namespace Sports.UserControls
 			this.AutoScrollPosition = new Point(0,0);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				_memGraphics.Dispose();
+			base.Dispose(disposing);
+		}
+
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
@@ -457,6 +464,7 @@ namespace Sports.UserControls
 				g.DrawString(wlPrevItem.AwayTeam.City, Constants.FontNormal, Constants.BlackBrush, scoreRect, sfCenter);
 				g.DrawString(Sports.Data.Strings.at + " " + wlPrevItem.HomeTeam.City, Constants.FontNormal, Constants.BlackBrush, rc.X + ofOffset, textY);
 				g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom, rc.Right, rc.Bottom);
+				sfCenter.Dispose();
 				return;
 			}
 
@@ -469,8 +477,10 @@ namespace Sports.UserControls
 				g.DrawString(wlCurrFutureItem.AwayTeam.City, Constants.FontNormal, Constants.BlackBrush, timeRect, sfCenter);
 				g.DrawString(Sports.Data.Strings.at + " " + wlCurrFutureItem.HomeTeam.City, Constants.FontNormal, Constants.BlackBrush, rc.X + ofOffset, textY);
 				g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom, rc.Right, rc.Bottom);
+				sfCenter.Dispose();
 				return;
 			}
+			sfCenter.Dispose();
 		}
 
 		private bool SelectedItemVisible()

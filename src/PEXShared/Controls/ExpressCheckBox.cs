@@ -98,5 +98,12 @@ namespace PEXShared.Controls
                     new Rectangle(left, rc.Y, rc.Right - left, rc.Height), ControlPainting.OneLine);
             });
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _memGraphics.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -110,6 +110,13 @@ namespace PEXShared.Controls
             ControlPainting.Paint(_memGraphics, e, ClientRectangle, DrawRows);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _memGraphics.Dispose();
+            base.Dispose(disposing);
+        }
+
         private void DrawRows(Graphics g)
         {
             if (_Handler == null)

@@ -91,6 +91,13 @@ namespace PEXShared.Controls
             ControlPainting.Paint(_memGraphics, e, ClientRectangle, DrawStory);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _memGraphics.Dispose();
+            base.Dispose(disposing);
+        }
+
         private void DrawStory(Graphics g)
         {
             if (_Story == null)

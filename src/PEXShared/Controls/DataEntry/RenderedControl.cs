@@ -134,6 +134,13 @@ namespace PEXShared.Controls.DataEntry
             ControlPainting.Paint(_memGraphics, e, ClientRectangle, DrawRows);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _memGraphics.Dispose();
+            base.Dispose(disposing);
+        }
+
         private void DrawRows(Graphics g)
         {
             foreach (RenderedField field in _Fields)
