@@ -19,7 +19,7 @@ namespace Sports.UserControls
         private int TotalHeight;
         private IContainer components;
 
-        private SportsConstants.Sport _SportMode = SportsConstants.Sport.None;
+        private SportsConstants.Sport _SportMode = SportsConstants.Sport.NONE;
         public SportsConstants.Sport SportMode
         {
             get
@@ -82,13 +82,13 @@ namespace Sports.UserControls
             Items.Clear();
             switch (SportMode)
             {
-                case SportsConstants.Sport.CollegeBasketball:
+                case SportsConstants.Sport.NCAAB:
                     NCAAB_WAP = SportsCache.Instance.NCAABPolls.PollItems;
                     break;
-                case SportsConstants.Sport.CollegeWomensBasketball:
+                case SportsConstants.Sport.NCAAW:
                     NCAAB_WAP = SportsCache.Instance.NCAAWPolls.PollItems;
                     break;
-                case SportsConstants.Sport.CollegeFootball:
+                case SportsConstants.Sport.NCAAF:
                     NCAAF_AP = SportsCache.Instance.NCAAFPolls.APPollItems;
                     NCAAF_BCS = SportsCache.Instance.NCAAFPolls.BCSPollItems;
                     break;

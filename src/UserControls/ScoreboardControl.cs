@@ -30,7 +30,7 @@ namespace Sports.UserControls
     private List<ScoreboardDrawItemData> Items = new List<ScoreboardDrawItemData>();
     private DBGraphics memGraphics = new DBGraphics();
     private Panel hiddenPanel = new Panel();
-    private SportsConstants.Sport _SportMode = SportsConstants.Sport.None;
+    private SportsConstants.Sport _SportMode = SportsConstants.Sport.NONE;
 
     public event SBGameItemSelected GameItemSelected;
     public virtual void OnSBGameItemSelected(SBListEventArgs e)

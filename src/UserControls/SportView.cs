@@ -181,9 +181,9 @@ namespace Sports.UserControls {
                 string strName = string.Empty;
                 // College sports list teams as "City Name"; other sports use the name alone, and
                 // lookups elsewhere must match this choice.
-                if( _SportMode == SportsConstants.Sport.MNCAA_B || 
-                    _SportMode == SportsConstants.Sport.MNCAA_F || 
-                    _SportMode == SportsConstants.Sport.WNCAA_F )
+                if( _SportMode == SportsConstants.Sport.NCAAB || 
+                    _SportMode == SportsConstants.Sport.NCAAF || 
+                    _SportMode == SportsConstants.Sport.NCAAW )
                     strName = string.Format("{0} {1}", team.City, team.Name);
                 else
                     strName = team.Name;
@@ -245,9 +245,9 @@ namespace Sports.UserControls {
                     List<string> teams                    = GetSortedTeamList();
                     if( teams.Count > 0 ) {
                         Team defTeam                      = null;
-                        if( _SportMode == SportsConstants.Sport.MNCAA_B || 
-                            _SportMode == SportsConstants.Sport.MNCAA_F || 
-                            _SportMode == SportsConstants.Sport.WNCAA_F )
+                        if( _SportMode == SportsConstants.Sport.NCAAB || 
+                            _SportMode == SportsConstants.Sport.NCAAF || 
+                            _SportMode == SportsConstants.Sport.NCAAW )
                             defTeam                       = SportsCache.Instance.GetTeam(_SportMode, teams[0]);
                         else
                             defTeam                       = SportsCache.Instance.GetTeamByName(_SportMode, teams[0]);
@@ -265,9 +265,9 @@ namespace Sports.UserControls {
                 _ScheduleControl.Visible                  = true;
             }
             else if( cb.SelectedIndex == 1 ) {
-                if( _SportMode == SportsConstants.Sport.MNCAA_B || 
-                    _SportMode == SportsConstants.Sport.MNCAA_F || 
-                    _SportMode == SportsConstants.Sport.WNCAA_F ) {
+                if( _SportMode == SportsConstants.Sport.NCAAB || 
+                    _SportMode == SportsConstants.Sport.NCAAF || 
+                    _SportMode == SportsConstants.Sport.NCAAW ) {
                     // An empty conference means all conferences; the selector then shows "All" at
                     // index 0.
                     if( !_WeeklyGamesControl.SelectedCollegeConference.Equals(string.Empty) ) {
@@ -313,9 +313,9 @@ namespace Sports.UserControls {
 
                 string teamName                           = cb.SelectedItem.ToString();
                 Team team                                 = null;
-                if( _SportMode == SportsConstants.Sport.MNCAA_B || 
-                    _SportMode == SportsConstants.Sport.MNCAA_F || 
-                    _SportMode == SportsConstants.Sport.WNCAA_F )
+                if( _SportMode == SportsConstants.Sport.NCAAB || 
+                    _SportMode == SportsConstants.Sport.NCAAF || 
+                    _SportMode == SportsConstants.Sport.NCAAW )
                     team                                  = SportsCache.Instance.GetTeam(_SportMode, teamName);
                 else
                     team                                  = SportsCache.Instance.GetTeamByName(_SportMode, teamName);
@@ -368,9 +368,9 @@ namespace Sports.UserControls {
                     cb.Items.Add(Sports.Data.Strings.Standings);
                     // Polls, index 3, exist only for college sports; other sports have three
                     // categories.
-                    if( _SportMode == SportsConstants.Sport.MNCAA_B || 
-                        _SportMode == SportsConstants.Sport.MNCAA_F || 
-                        _SportMode == SportsConstants.Sport.WNCAA_F )
+                    if( _SportMode == SportsConstants.Sport.NCAAB || 
+                        _SportMode == SportsConstants.Sport.NCAAF || 
+                        _SportMode == SportsConstants.Sport.NCAAW )
                         cb.Items.Add(Sports.Data.Strings.Polls);
                     if( SelCategory != -1 )
                         cb.SelectedIndex                  = SelCategory;
@@ -392,9 +392,9 @@ namespace Sports.UserControls {
                             _ScheduleControl.SelectedTeam     = string.Empty;
                     }
                     else if( SelCategory == 1 ) {
-                        if( _SportMode == SportsConstants.Sport.MNCAA_B || 
-                            _SportMode == SportsConstants.Sport.MNCAA_F || 
-                            _SportMode == SportsConstants.Sport.WNCAA_F ) {
+                        if( _SportMode == SportsConstants.Sport.NCAAB || 
+                            _SportMode == SportsConstants.Sport.NCAAF || 
+                            _SportMode == SportsConstants.Sport.NCAAW ) {
                             LoadConferenceList(cb);
                         }
                     }

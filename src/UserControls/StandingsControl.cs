@@ -25,7 +25,7 @@ namespace Sports.UserControls
 		/// <summary>
 		/// Starts as None, so nothing but the background is drawn until a sport is chosen.
 		/// </summary>
-		private SportsConstants.Sport _SportMode = SportsConstants.Sport.None;
+		private SportsConstants.Sport _SportMode = SportsConstants.Sport.NONE;
 		public SportsConstants.Sport SportMode
 		{ 
 			get { return _SportMode; }

@@ -18,7 +18,7 @@ namespace Sports.UserControls
 	/// </summary>
 	public class WeeklyGamesControl : System.Windows.Forms.UserControl,ISupportTabbing
 	{
-		SportsConstants.Sport _SportMode = SportsConstants.Sport.Baseball;
+		SportsConstants.Sport _SportMode = SportsConstants.Sport.MLB;
 		int _SelectedRow = 0;
 		public SportsConstants.Sport SportMode
 		{
@@ -115,31 +115,31 @@ namespace Sports.UserControls
 
 			switch(this.SportMode)
 			{
-				case SportsConstants.Sport.Baseball:
+				case SportsConstants.Sport.MLB:
 					wlPro = SportsCache.Instance.MLBWeeklyLite;
 					break;
 
-				case SportsConstants.Sport.Basketball:
+				case SportsConstants.Sport.NBA:
 					wlPro = SportsCache.Instance.NBAWeeklyLite;
 					break;
 
-				case SportsConstants.Sport.Hockey:
+				case SportsConstants.Sport.NHL:
 					wlPro = SportsCache.Instance.NHLWeeklyLite;
 					break;
 
-				case SportsConstants.Sport.Football:
+				case SportsConstants.Sport.NFL:
 					wlPro = SportsCache.Instance.NFLWeeklyLite;
 					break;
 
-				case SportsConstants.Sport.CollegeBasketball:
+				case SportsConstants.Sport.NCAAB:
 					wlCollege = SportsCache.Instance.NCAABWeeklyLite;
 					break;
 
-				case SportsConstants.Sport.CollegeWomensBasketball:
+				case SportsConstants.Sport.NCAAW:
 					wlCollege = SportsCache.Instance.NCAAWWeeklyLite;
 					break;
 
-				case SportsConstants.Sport.CollegeFootball:
+				case SportsConstants.Sport.NCAAF:
 					wlCollege = SportsCache.Instance.NCAAFWeeklyLite;
 					break;
 			}

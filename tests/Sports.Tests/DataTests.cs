@@ -131,7 +131,7 @@ namespace Sports.Tests
             settings.SelectNCAABConference("ACC");
             Assert.Null(NCAABConferenceStandings.Instance.NCAABConferenceStandingsTimeStamp);
 
-            Assert.True(SportsCache.Instance.UpdateSport(SportsConstants.Sport.MNCAA_B, _Proxy));
+            Assert.True(SportsCache.Instance.UpdateSport(SportsConstants.Sport.NCAAB, _Proxy));
             Assert.Contains("schedules/ncaab.xml?teams=DUKE", _Asked);
             Assert.Contains("standings/ncaab.xml?conferences=ACC", _Asked);
             Assert.Equal("12/13", NCAABConferenceStandings.Instance.NCAABConferenceStandingsTimeStamp);

@@ -16,8 +16,8 @@ namespace PEXShared.Data
         private const string FormulaFeeds = "racing/f1/";
 
         /// <summary>
-        /// Feed names of the sports whose several enum names share one value; every other value
-        /// has one name.
+        /// Feed names of the sports that have views; ToString could give NCAAB's and NCAAF's
+        /// scoreboard names. Every other value has one name.
         /// </summary>
         private static readonly string[] SportNames = { "mlb", "nba", "nhl", "nfl", "ncaab", "ncaaf", "ncaaw" };
 
