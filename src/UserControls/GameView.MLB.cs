@@ -21,7 +21,7 @@ private void PaintMLBGame(Graphics g, Game gm)
         MLBGame MLBGame = gm as MLBGame;
 
         // Both the separator lines and the header fills use _HeaderColor.
-        Pen blackPen = new Pen(_HeaderColor);
+        Pen headerPen = new Pen(_HeaderColor);
         SolidBrush headerBrush = new SolidBrush(_HeaderColor);
 
         // Width comes from the client area, so separators and header fills span the visible width.
@@ -51,7 +51,7 @@ private void PaintMLBGame(Graphics g, Game gm)
         // A fixed 20-unit gap is used here instead of a font height, to set the score block apart
         // from the separator.
         rectangle.Y += Configuration.ScaleY(20);
-        g.DrawLine(blackPen, 0, rectangle.Y, rectangle.Width, rectangle.Y);
+        g.DrawLine(headerPen, 0, rectangle.Y, rectangle.Width, rectangle.Y);
         rectangle.Y += Configuration.ScaleY(5);
         g.FillRectangle(headerBrush, 0, rectangle.Y, rectangle.Width, Constants.FontNormalHeight);
         // This left margin stays in rectangle.X through the batting header below, which relies on
@@ -110,7 +110,7 @@ private void PaintMLBGame(Graphics g, Game gm)
 
         rectangle.Y += Constants.FontNormalHeight;
 
-        g.DrawLine(blackPen, 0, rectangle.Y, rectangle.Width, rectangle.Y);
+        g.DrawLine(headerPen, 0, rectangle.Y, rectangle.Width, rectangle.Y);
         // A full blank row separates the line score from the batting section.
         rectangle.Y += Constants.FontNormalHeight;
 
@@ -174,7 +174,7 @@ private void PaintMLBGame(Graphics g, Game gm)
         rectangle.X = Configuration.ScaleX(5);
         rectangle.Y += Constants.FontNormalHeight;
 
-        g.DrawLine(blackPen, 0, rectangle.Y, rectangle.Width, rectangle.Y);
+        g.DrawLine(headerPen, 0, rectangle.Y, rectangle.Width, rectangle.Y);
 
         // A 20-unit gap separates the away batting table from the home one.
         rectangle.Y += Configuration.ScaleY(20);
@@ -350,7 +350,7 @@ private void PaintMLBGame(Graphics g, Game gm)
         // The pen and brush are created on every paint and released here. The shared Constants
         // brushes and fonts are left alone.
         headerBrush.Dispose();
-        blackPen.Dispose();
+        headerPen.Dispose();
         centerAlignment.Dispose();
     }
 }

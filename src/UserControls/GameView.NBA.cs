@@ -31,15 +31,15 @@ namespace Sports.UserControls
 				short AwayScore = 0;
 				// Summed into a short: period values add with no overflow check, so a total above
 				// 32767 would wrap to a negative number.
-				foreach (short gl in nbagame.AwayScoreByPeriod)
+				foreach (short periodScore in nbagame.AwayScoreByPeriod)
 				{
-					AwayScore += gl;
+					AwayScore += periodScore;
 				}
 				
 				short HomeScore = 0;
-				foreach (short gl in nbagame.HomeScoreByPeriod)
+				foreach (short periodScore in nbagame.HomeScoreByPeriod)
 				{
-					HomeScore += gl;
+					HomeScore += periodScore;
 				}
 
 				// The pen and brush are disposed at the end of this block; an exception partway
@@ -61,10 +61,10 @@ namespace Sports.UserControls
 				bool HasScored = (AwayScore > 0) || (HomeScore > 0);
 				// The second argument is true only when either side has a nonzero total, so a game
 				// with no points yet, including one not yet played, is passed as false.
-				string Date = PEXShared.Miscellaneous.Utility.ConvertMMDDDateToLongDateString(this.Date, HasScored);
+				string dateString = PEXShared.Miscellaneous.Utility.ConvertMMDDDateToLongDateString(this.Date, HasScored);
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Center;
-				g.DrawString(Date, Constants.FontNormal, Constants.BlackBrush, r, sf);
+				g.DrawString(dateString, Constants.FontNormal, Constants.BlackBrush, r, sf);
 				r.Y += Constants.FontNormalHeight;
 
 				// Score.

@@ -21,13 +21,13 @@ namespace Sports.UserControls {
 
 				// Final scores are the sums of the per-period scores, not stored totals. For
 				// example, halves of 35 and 40 plus one overtime of 8 give 83.
-				short	Visiting = 0;
-				foreach (short sGoals in game.AwayScoreByPeriod)
-					Visiting += sGoals;
+				short	awayScore = 0;
+				foreach (short periodScore in game.AwayScoreByPeriod)
+					awayScore += periodScore;
 
-				short	Home = 0;
-				foreach (short sGoals in game.HomeScoreByPeriod)
-					Home += sGoals;
+				short	homeScore = 0;
+				foreach (short periodScore in game.HomeScoreByPeriod)
+					homeScore += periodScore;
 
 				Pen	p = new Pen(_HeaderColor);
 				SolidBrush bBrush = new SolidBrush(_HeaderColor);
@@ -39,17 +39,17 @@ namespace Sports.UserControls {
 
 				// A 0-0 sum is read as a game not yet played, and that flag is passed to the date
 				// formatter.
-				bool	showTotals = Visiting > 0 || Home > 0;
-				string	text = Utility.ConvertMMDDDateToLongDateString(Date, showTotals);
+				bool	hadGame = awayScore > 0 || homeScore > 0;
+				string	dateString = Utility.ConvertMMDDDateToLongDateString(Date, hadGame);
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Center;
-				g.DrawString(text, Constants.FontNormal, Constants.BlackBrush, r, sf);
+				g.DrawString(dateString, Constants.FontNormal, Constants.BlackBrush, r, sf);
 				r.Y += Constants.FontNormalHeight;
-				g.DrawString(String.Format("{0} {1}", game.AwayTeam.City, Visiting.ToString()), Constants.FontBold, Constants.BlackBrush, r, sf);
+				g.DrawString(String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString()), Constants.FontBold, Constants.BlackBrush, r, sf);
 				r.Y += Constants.FontNormalHeight;
 				g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, r, sf);
 				r.Y += Constants.FontNormalHeight;
-				g.DrawString(String.Format("{0} {1}", game.HomeTeam.City, Home.ToString()), Constants.FontBold, Constants.BlackBrush, r, sf);
+				g.DrawString(String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString()), Constants.FontBold, Constants.BlackBrush, r, sf);
 				// The gap after the score block is a fixed 20, scaled for the display, rather than
 				// a font height.
 				r.Y += (Configuration.ScaleY(20));
@@ -87,7 +87,7 @@ namespace Sports.UserControls {
 					g.DrawString(game.AwayScoreByPeriod[i].ToString(), Constants.FontNormal, Constants.BlackBrush, r);
 					r.X += scoreWidth;
 				}
-				g.DrawString(Visiting.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
+				g.DrawString(awayScore.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
 				r.Y += (Constants.FontNormalHeight);
 
 				r.X = (Configuration.ScaleX(5));
@@ -97,7 +97,7 @@ namespace Sports.UserControls {
 					g.DrawString(game.HomeScoreByPeriod[i].ToString(), Constants.FontNormal, Constants.BlackBrush, r);
 					r.X += scoreWidth;
 				}
-				g.DrawString(Home.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
+				g.DrawString(homeScore.ToString(), Constants.FontNormal, Constants.BlackBrush, r);
 				// The score table leaves r.X back at the left margin for the next section.
 				r.X = Configuration.ScaleX(5);
 

@@ -37,10 +37,10 @@ namespace Sports.UserControls
                 // moves up as the user scrolls down.
                 rectangle.Y = AutoScrollPosition.Y;
                 //------   TITLE BLOCK    -------
-                bool score = awayScore > 0 || homeScore > 0;
+                bool hadGame = awayScore > 0 || homeScore > 0;
                 // A game counts as played as soon as either total is above zero. A 0-0 game is
                 // therefore titled the same way as an unplayed one.
-                string game_title = Utility.ConvertMMDDDateToLongDateString(Date, score);
+                string game_title = Utility.ConvertMMDDDateToLongDateString(Date, hadGame);
                 StringFormat sfc = new StringFormat();
                 sfc.Alignment = StringAlignment.Center;
                 g.DrawString(game_title, Constants.FontNormal, Constants.BlackBrush, rectangle, sfc);
@@ -137,8 +137,8 @@ namespace Sports.UserControls
                 // AutoScrollPosition.
                 rectangle.Y = AutoScrollPosition.Y;
                 //------   TITLE BLOCK    -------
-                bool score = awayScore > 0 || homeScore > 0;
-                string game_title = Utility.ConvertMMDDDateToLongDateString(Date, score);
+                bool hadGame = awayScore > 0 || homeScore > 0;
+                string game_title = Utility.ConvertMMDDDateToLongDateString(Date, hadGame);
                 StringFormat sfc = new StringFormat();
                 sfc.Alignment = StringAlignment.Center;
                 g.DrawString(game_title, Constants.FontNormal, Constants.BlackBrush, rectangle, sfc);
@@ -321,14 +321,14 @@ namespace Sports.UserControls
 
         public bool MoveDown()
         {
-            int h = this.AutoScrollPosition.Y;
+            int oldY = this.AutoScrollPosition.Y;
             int y = System.Math.Abs(this.AutoScrollPosition.Y);
             y += 20;
             // AutoScrollPosition reads back negative but is set with a positive offset, hence
             // Math.Abs above. Past the bottom the control clamps, so comparing against the old
-            // value h tells the caller whether the view moved.
+            // value oldY tells the caller whether the view moved.
             this.AutoScrollPosition = new System.Drawing.Point(this.AutoScrollPosition.X, y);
-            return this.AutoScrollPosition.Y != h;
+            return this.AutoScrollPosition.Y != oldY;
             
         }
 

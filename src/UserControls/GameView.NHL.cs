@@ -23,8 +23,8 @@ namespace Sports.UserControls
 				short homeTotal;
 				int iWidth;
 				short iCtr;
-				string teamName;
-				bool bOvertime;
+				string playerName;
+				bool hasScored;
 			
 				// The as cast yields null for any game that is not an NHLGame, and the first
 				// member access below would then throw, so callers must only route NHL games here.
@@ -44,7 +44,7 @@ namespace Sports.UserControls
 					homeTotal += score;
 
 				Pen pen = new Pen(_HeaderColor);
-				SolidBrush tealBrush = new SolidBrush(_HeaderColor);
+				SolidBrush headerBrush = new SolidBrush(_HeaderColor);
 				// rtf is a running cursor. Its Width stays the client width for full-width lines
 				// and bands, while X and Y advance as each row is drawn.
 				Rectangle rtf = ClientRectangle;
@@ -54,9 +54,9 @@ namespace Sports.UserControls
 				rtf.Y = AutoScrollPosition.Y;
 				// The flag is true whenever either side has scored, and it is passed into the date
 				// formatting.
-				bOvertime = awayTotal>0 || homeTotal >0;
+				hasScored = awayTotal>0 || homeTotal >0;
 				
-				string dateString = PEXShared.Miscellaneous.Utility.ConvertMMDDDateToLongDateString(this.Date,bOvertime);
+				string dateString = PEXShared.Miscellaneous.Utility.ConvertMMDDDateToLongDateString(this.Date,hasScored);
 
 				// Header
 				StringFormat format = new StringFormat();
@@ -84,7 +84,7 @@ namespace Sports.UserControls
 				rtf.Y += PEXShared.Miscellaneous.Configuration.ScaleY(5);
 
 				// Teams per period
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,PEXShared.Miscellaneous.Constants.FontNormalHeight);
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				// Period columns start at 65 scaled units, leaving room for the team abbreviation
 				// drawn at 5.
@@ -164,7 +164,7 @@ namespace Sports.UserControls
 
 				// This band is two rows tall so it covers both the centred title and the
 				// abbreviation row beneath it.
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight * 2);
 
 				g.DrawString(Sports.Data.Strings.TeamStatistics,PEXShared.Miscellaneous.Constants.FontBold,
@@ -248,7 +248,7 @@ namespace Sports.UserControls
 				rtf.Y += PEXShared.Miscellaneous.Constants.FontNormalHeight;
 				rtf.X = PEXShared.Miscellaneous.Configuration.ScaleX(5);
 
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				g.DrawString(Sports.Data.Strings.Penalties,PEXShared.Miscellaneous.Constants.FontNormal,
@@ -279,11 +279,11 @@ namespace Sports.UserControls
 					// A name is the first initial plus a space and the last name, such as "J
 					// Smith". An empty first name leaves just the last name. The same rule is used
 					// for every player list below.
-					teamName = string.Empty;
+					playerName = string.Empty;
 					if(penalty.FirstName.Length > 0)
-						teamName = penalty.FirstName.Substring(0,1) + " ";
-					teamName += penalty.LastName;
-					g.DrawString(teamName,PEXShared.Miscellaneous.Constants.FontNormal,
+						playerName = penalty.FirstName.Substring(0,1) + " ";
+					playerName += penalty.LastName;
+					g.DrawString(playerName,PEXShared.Miscellaneous.Constants.FontNormal,
 						PEXShared.Miscellaneous.Constants.BlackBrush,rtf);
 
 					rtf.X += PEXShared.Miscellaneous.Configuration.ScaleX(80);
@@ -304,7 +304,7 @@ namespace Sports.UserControls
 					rtf.Y += PEXShared.Miscellaneous.Constants.FontNormalHeight;
 				}
 
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				rtf.X = PEXShared.Miscellaneous.Configuration.ScaleX(5);
@@ -322,11 +322,11 @@ namespace Sports.UserControls
 				foreach(PEXShared.Data.NHLPlayerStats statistics in nhlGame._AwayStats.PlayerStats)
 				{
 
-					teamName = string.Empty;
+					playerName = string.Empty;
 					if(statistics.FirstName.Length > 0)
-						teamName = statistics.FirstName.Substring(0,1) + " ";
-					teamName += statistics.LastName;
-					g.DrawString(teamName,PEXShared.Miscellaneous.Constants.FontNormal,
+						playerName = statistics.FirstName.Substring(0,1) + " ";
+					playerName += statistics.LastName;
+					g.DrawString(playerName,PEXShared.Miscellaneous.Constants.FontNormal,
 						PEXShared.Miscellaneous.Constants.BlackBrush,rtf);
 
 					rtf.X += PEXShared.Miscellaneous.Configuration.ScaleX(100);
@@ -337,7 +337,7 @@ namespace Sports.UserControls
 					rtf.Y += PEXShared.Miscellaneous.Constants.FontNormalHeight;
 				}
 
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				rtf.X = PEXShared.Miscellaneous.Configuration.ScaleX(5);
@@ -354,11 +354,11 @@ namespace Sports.UserControls
 				foreach(PEXShared.Data.NHLGoalTenderStats statistics in nhlGame._AwayStats.GoalTenderStats)
 				{
 
-					teamName = string.Empty;
+					playerName = string.Empty;
 					if(statistics.FirstName.Length > 0)
-						teamName = statistics.FirstName.Substring(0,1) + " ";
-					teamName += statistics.LastName;
-					g.DrawString(teamName,PEXShared.Miscellaneous.Constants.FontNormal,
+						playerName = statistics.FirstName.Substring(0,1) + " ";
+					playerName += statistics.LastName;
+					g.DrawString(playerName,PEXShared.Miscellaneous.Constants.FontNormal,
 						PEXShared.Miscellaneous.Constants.BlackBrush,rtf);
 
 					rtf.X += PEXShared.Miscellaneous.Configuration.ScaleX(100);
@@ -385,7 +385,7 @@ namespace Sports.UserControls
 
 				// The home section repeats the away layout, offset for offset, so any column
 				// change must be made in both.
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				g.DrawString(Sports.Data.Strings.Penalties,PEXShared.Miscellaneous.Constants.FontNormal,
@@ -409,11 +409,11 @@ namespace Sports.UserControls
 				foreach(PEXShared.Data.NHLPenalty penalty in nhlGame._HomeStats.Penalties)
 				{
 
-					teamName = string.Empty;
+					playerName = string.Empty;
 					if(penalty.FirstName.Length > 0)
-						teamName = penalty.FirstName.Substring(0,1) + " ";
-					teamName += penalty.LastName;
-					g.DrawString(teamName,PEXShared.Miscellaneous.Constants.FontNormal,
+						playerName = penalty.FirstName.Substring(0,1) + " ";
+					playerName += penalty.LastName;
+					g.DrawString(playerName,PEXShared.Miscellaneous.Constants.FontNormal,
 						PEXShared.Miscellaneous.Constants.BlackBrush,rtf);
 
 					rtf.X += PEXShared.Miscellaneous.Configuration.ScaleX(80);
@@ -432,7 +432,7 @@ namespace Sports.UserControls
 					rtf.Y += PEXShared.Miscellaneous.Constants.FontNormalHeight;
 				}
 
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				rtf.X = PEXShared.Miscellaneous.Configuration.ScaleX(5);
@@ -450,11 +450,11 @@ namespace Sports.UserControls
 				foreach(PEXShared.Data.NHLPlayerStats statistics in nhlGame._HomeStats.PlayerStats)
 				{
 
-					teamName = string.Empty;
+					playerName = string.Empty;
 					if(statistics.FirstName.Length > 0)
-						teamName = statistics.FirstName.Substring(0,1) + " ";
-					teamName += statistics.LastName;
-					g.DrawString(teamName,PEXShared.Miscellaneous.Constants.FontNormal,
+						playerName = statistics.FirstName.Substring(0,1) + " ";
+					playerName += statistics.LastName;
+					g.DrawString(playerName,PEXShared.Miscellaneous.Constants.FontNormal,
 						PEXShared.Miscellaneous.Constants.BlackBrush,rtf);
 
 					rtf.X += PEXShared.Miscellaneous.Configuration.ScaleX(100);
@@ -465,7 +465,7 @@ namespace Sports.UserControls
 					rtf.Y += PEXShared.Miscellaneous.Constants.FontNormalHeight;
 				}
 
-				g.FillRectangle(tealBrush,0,rtf.Y,rtf.Width,
+				g.FillRectangle(headerBrush,0,rtf.Y,rtf.Width,
 					PEXShared.Miscellaneous.Constants.FontNormalHeight);
 
 				rtf.X = PEXShared.Miscellaneous.Configuration.ScaleX(5);
@@ -482,11 +482,11 @@ namespace Sports.UserControls
 				foreach(PEXShared.Data.NHLGoalTenderStats statistics in nhlGame._HomeStats.GoalTenderStats)
 				{
 
-					teamName = string.Empty;
+					playerName = string.Empty;
 					if(statistics.FirstName.Length > 0)
-						teamName = statistics.FirstName.Substring(0,1) + " ";
-					teamName += statistics.LastName;
-					g.DrawString(teamName,PEXShared.Miscellaneous.Constants.FontNormal,
+						playerName = statistics.FirstName.Substring(0,1) + " ";
+					playerName += statistics.LastName;
+					g.DrawString(playerName,PEXShared.Miscellaneous.Constants.FontNormal,
 						PEXShared.Miscellaneous.Constants.BlackBrush,rtf);
 
 					rtf.X += PEXShared.Miscellaneous.Configuration.ScaleX(100);
@@ -507,7 +507,7 @@ namespace Sports.UserControls
 				hiddenPanel.Height = rtf.Y - AutoScrollPosition.Y;
 				// The pen and brush are created on every paint, so they are disposed here. An
 				// exception above would skip this.
-				tealBrush.Dispose();
+				headerBrush.Dispose();
 				pen.Dispose();
 				format.Dispose();
 			}

@@ -246,18 +246,18 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			String scoreLine = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			scoreLine = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// header
@@ -295,18 +295,18 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			String scoreLine = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			scoreLine = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// common
@@ -338,18 +338,18 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			String scoreLine = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			scoreLine = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// header
@@ -387,18 +387,18 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			String scoreLine = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			scoreLine = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// common
@@ -429,18 +429,18 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			String scoreLine = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			scoreLine = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// common
@@ -471,18 +471,18 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			String scoreLine = String.Format("{0} {1}", game.AwayTeam.City, awayScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			scoreLine = String.Format("{0} {1}", game.HomeTeam.City, homeScore.ToString());
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// common
@@ -509,22 +509,22 @@ namespace Sports.UserControls
 			// top m
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
-			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(date, Constants.FontNormal, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// away team	- bold
-			String s2 = String.Format("{0} {1}", 
+			String scoreLine = String.Format("{0} {1}", 
 				game.AwayTeam.City, 
 				game._AwayStats.RunsScored.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// at	- bold
-			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(Strings.at, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Constants.FontNormalHeight;
 			// home team - bold
-			s2 = String.Format("{0} {1}", 
+			scoreLine = String.Format("{0} {1}", 
 				game.HomeTeam.City, 
 				game._HomeStats.RunsScored.ToString());
-			g.DrawString(s2, Constants.FontBold, Constants.BlackBrush, (RectangleF)rcItem, sf);
+			g.DrawString(scoreLine, Constants.FontBold, Constants.BlackBrush, rcItem, sf);
 			rcItem.Y += Configuration.ScaleY(20);
 
 			// header
@@ -552,12 +552,11 @@ namespace Sports.UserControls
             // on both sides.
             rcItem.X = Configuration.ScaleX(5);
 
-			String s;
-			s = game.GameText;
+			String storyText = game.GameText;
             // "no-text" marks a game with no story; a placeholder message is shown in its place.
-            if (s.Equals("no-text")) { s = Strings.NoStoryAvailable; }
-            SizeF sz = g.MeasureString(s, Constants.FontNormal, rcItem.Width - Configuration.ScaleX(10));
-            g.DrawString(s, Constants.FontNormal, Constants.BlackBrush, new Rectangle(rcItem.X, rcItem.Y + Configuration.ScaleY(10), rcItem.Width - Configuration.ScaleX(10), (int)sz.Height));
+            if (storyText.Equals("no-text")) { storyText = Strings.NoStoryAvailable; }
+            SizeF sz = g.MeasureString(storyText, Constants.FontNormal, rcItem.Width - Configuration.ScaleX(10));
+            g.DrawString(storyText, Constants.FontNormal, Constants.BlackBrush, new Rectangle(rcItem.X, rcItem.Y + Configuration.ScaleY(10), rcItem.Width - Configuration.ScaleX(10), (int)sz.Height));
             // The extra 70 scaled pixels leave blank space below the story at the end of the
             // scroll range.
             rcItem.Y += (int)sz.Height + Configuration.ScaleY(70);
