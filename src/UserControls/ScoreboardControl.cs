@@ -391,8 +391,7 @@ namespace Sports.UserControls
       // stale rectangles and could match the wrong point.
       for (int i = FirstVisibleIndex; i < Items.Count; i++)
       {
-        ScoreboardDrawItemData item = Items[i];
-        if (item.rcItem.Contains(pt))
+        if (Items[i].rcItem.Contains(pt))
           return i;
       }
       return -1;
@@ -467,25 +466,25 @@ namespace Sports.UserControls
 
     private string FormatPeriod(ScoreboardItem sbItem)
     {
-      string String = string.Empty;
+      string periodText = string.Empty;
       switch (sbItem.SportCategory)
       {
         case SportsConstants.Sport.CFB:
           switch (sbItem.TimeRemaining)
           {
             case "top":
-              String += Data.Strings.Top;
+              periodText += Data.Strings.Top;
               break;
             case "bottom":
-              String += Data.Strings.Bottom;
+              periodText += Data.Strings.Bottom;
               break;
             case "middle":
-              String += Data.Strings.Middle;
+              periodText += Data.Strings.Middle;
               break;
           }
           // CFB uses an ordinal suffix after the period number, for example "2" gives "2nd", with
           // an optional top, bottom or middle word in front.
-          String += (sbItem.Period + GetPeriodUnits(sbItem.SportCategory, sbItem.Period));
+          periodText += (sbItem.Period + GetPeriodUnits(sbItem.SportCategory, sbItem.Period));
           break;
         case SportsConstants.Sport.NFL:
         case SportsConstants.Sport.CFB1A:
@@ -493,7 +492,7 @@ namespace Sports.UserControls
         case SportsConstants.Sport.MENS_COLL_BASKETBALL:
         case SportsConstants.Sport.MENS_COLL_HOCKEY:
         case SportsConstants.Sport.MLB:
-          String += GetPeriodUnits(sbItem.SportCategory, sbItem.Period);
+          periodText += GetPeriodUnits(sbItem.SportCategory, sbItem.Period);
           break;
         case SportsConstants.Sport.MENS_COLL_SOCCER:
           break;
@@ -502,7 +501,7 @@ namespace Sports.UserControls
         case SportsConstants.Sport.Horse:
           break;
       }
-      return String;
+      return periodText;
     }
 
     /// <summary>
@@ -617,7 +616,7 @@ namespace Sports.UserControls
         g.DrawString(sbItem.Track, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
 
         rcLocalText.Y += Constants.FontNormalHeight;
-        string tmp = sbItem.StartTime;
+        string startTimeOrWinner = sbItem.StartTime;
         // A completed race shows the winner in place of the start time, with the mark in front of
         // it.
         if (sbItem.DayType == ScoreboardItem.DayTypes.CompletedGame)
@@ -628,9 +627,9 @@ namespace Sports.UserControls
             Utility.DrawImageTransparent(g, imgTriangle, rcLocalText.X, rcLocalText.Y);
             rcLocalText.X += imgTriangle.Width + Configuration.ScaleX(10);
           }
-          tmp = sbItem.Winner;
+          startTimeOrWinner = sbItem.Winner;
         }
-        g.DrawString(tmp, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
+        g.DrawString(startTimeOrWinner, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
         format.Dispose();
       }
       else
@@ -665,9 +664,9 @@ namespace Sports.UserControls
         if (team != null)
         {
 					// College teams are shown by city and all other teams by name.
-					string temp = team.IsCollegeTeam ? team.City : team.Name;
+					string teamName = team.IsCollegeTeam ? team.City : team.Name;
 					format.Alignment = StringAlignment.Near;
-					g.DrawString(temp, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
+					g.DrawString(teamName, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
         }
         if ( awayTeamScore != string.Empty)
         {
@@ -691,9 +690,9 @@ namespace Sports.UserControls
             // Draw Triangle Icon before team name
             Utility.DrawImageTransparent(g, imgTriangle, rcLocalText.X - imgTriangle.Width - Configuration.ScaleX(10), rcLocalText.Y);
           }
-          string temp = team.IsCollegeTeam ? team.City : team.Name;
+          string teamName = team.IsCollegeTeam ? team.City : team.Name;
 					format.Alignment = StringAlignment.Near;
-					g.DrawString(temp, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
+					g.DrawString(teamName, Constants.FontNormal, Constants.BlackBrush, rcLocalText, format);
         }
         if (homeTeamScore != string.Empty)
         {

@@ -310,18 +310,18 @@ namespace Sports.UserControls
 			handler.Clear();
 			VisibleTeams.Clear();
 			Teams = SportsCache.Instance.GetTeamList(_SportMode);
-			string teamID = String.Empty;
+			string previousTeamID = String.Empty;
 			foreach (Team team in Teams)
 			{
 				if (SelectedConference == SharedStrings.All || SelectedConference == team.Conference)
 				{
-					if (!teamID.Equals(team.TeamID))
+					if (!previousTeamID.Equals(team.TeamID))
 					{
 						int controlIndex = handler.AddString(team.City + "  " + team.Name);
 						handler.SetItemChecked(controlIndex, SportsSettings.Instance.IsTeamSelected(team, _SportMode));
 						VisibleTeams.Add(team);
 					}
-					teamID = team.TeamID;
+					previousTeamID = team.TeamID;
 				}
 			}
 			CheckList.Height = ClientRectangle.Height - Configuration.ScaleY(60);
@@ -354,8 +354,7 @@ namespace Sports.UserControls
 			{
 				for (int i = 0; i < items.Count; ++i)
 				{
-					SportsItem item = items[i];
-					item.Visible = handler.IsChecked(i);
+					items[i].Visible = handler.IsChecked(i);
 				}
 			}
 			else if (_PageNumber == 0)
