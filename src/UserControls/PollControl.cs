@@ -77,8 +77,6 @@ namespace Sports.UserControls
             List<NCAAFBCSPoll> NCAAF_BCS = null;
             List<NCAABWAPPoll> NCAAB_WAP = null;
 
-            int TotalHeight = 0;
-
             Items.Clear();
             switch (SportMode)
             {
@@ -153,9 +151,7 @@ namespace Sports.UserControls
 
             // Each item takes one FontNormalHeight row, so e.g. 27 items at 16 pixels give 432
             // pixels of scroll height.
-            TotalHeight = Items.Count * Constants.FontNormalHeight;
-
-            return TotalHeight;
+            return Items.Count * Constants.FontNormalHeight;
         }
         
         #endregion

@@ -408,8 +408,7 @@ namespace Sports.UserControls {
         }
 
         private void rcSelectors_CustomFormDeactivateItem(object sender, PEXShared.Controls.CustomFormEventArgs e) {
-            ExpressComboBox cb                            = null;
-            cb                                            = e.EditableControl as ExpressComboBox;
+            ExpressComboBox cb                            = e.EditableControl as ExpressComboBox;
             cb.Items.Clear();
         }
 

@@ -105,7 +105,6 @@ namespace Sports.UserControls
 		private int CalcTotalHeight()
 		{
 			string dayCurrentOrFuturePrev = string.Empty;
-			int totalHeight = 0;
 
 			WeeklyLitePro wlPro = null;
 			WeeklyLiteCollege wlCollege = null;
@@ -302,9 +301,7 @@ namespace Sports.UserControls
 
 			// Each row is the font height plus 5 scaled pixels, as painted. For example, 12 items
 			// at a font height of 14 give 12 * 19 = 228 at scale 1.
-			totalHeight = Items.Count * (Constants.FontNormalHeight + Configuration.ScaleY(5));
-
-			return totalHeight;
+			return Items.Count * (Constants.FontNormalHeight + Configuration.ScaleY(5));
 		}
 
 		private int CompareItemsByDate(WeeklyLiteItemBase item1, WeeklyLiteItemBase item2)
@@ -430,18 +427,18 @@ namespace Sports.UserControls
 				return;
 			}
 
-			StringFormat sfCenter = new StringFormat();
-			sfCenter.Alignment = System.Drawing.StringAlignment.Near;
+			StringFormat sfNear = new StringFormat();
+			sfNear.Alignment = System.Drawing.StringAlignment.Near;
 
 			// defaults
-			int hmOffset = Configuration.ScaleX(67);
-			int ofOffset = Configuration.ScaleX(130);
-			int wsHomeWidth = Configuration.ScaleX(60);
+			int awayOffset = Configuration.ScaleX(67);
+			int homeOffset = Configuration.ScaleX(130);
+			int awayWidth = Configuration.ScaleX(60);
 
 			if (Configuration.IsLandscapeScreen)
 			{
-				ofOffset = Configuration.ScaleX(150);
-				wsHomeWidth = Configuration.ScaleX(80);
+				homeOffset = Configuration.ScaleX(150);
+				awayWidth = Configuration.ScaleX(80);
 			}
 			else if (Configuration.IsSquareScreen)
 			{
@@ -449,47 +446,47 @@ namespace Sports.UserControls
 				// scaled defaults.
 				if (Screen.PrimaryScreen.Bounds.Width == 320)
 				{
-					hmOffset = 90;
-					ofOffset = 175;
-					wsHomeWidth = 80;
+					awayOffset = 90;
+					homeOffset = 175;
+					awayWidth = 80;
 				}
 			}
 
 			WeeklyLitePreviousItem wlPrevItem = Items[ndx] as WeeklyLitePreviousItem;
 			if (wlPrevItem != null)
 			{
-				Rectangle scoreRect = new Rectangle(rc.X + hmOffset, textY, wsHomeWidth,Constants.FontNormalHeight);
+				Rectangle awayRect = new Rectangle(rc.X + awayOffset, textY, awayWidth,Constants.FontNormalHeight);
 
 				g.DrawString(wlPrevItem.Score, Constants.FontNormal, Constants.BlackBrush, rc.X, textY);
-				g.DrawString(wlPrevItem.AwayTeam.City, Constants.FontNormal, Constants.BlackBrush, scoreRect, sfCenter);
-				g.DrawString(Sports.Data.Strings.at + " " + wlPrevItem.HomeTeam.City, Constants.FontNormal, Constants.BlackBrush, rc.X + ofOffset, textY);
+				g.DrawString(wlPrevItem.AwayTeam.City, Constants.FontNormal, Constants.BlackBrush, awayRect, sfNear);
+				g.DrawString(Sports.Data.Strings.at + " " + wlPrevItem.HomeTeam.City, Constants.FontNormal, Constants.BlackBrush, rc.X + homeOffset, textY);
 				g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom, rc.Right, rc.Bottom);
-				sfCenter.Dispose();
+				sfNear.Dispose();
 				return;
 			}
 
 			WeeklyLiteCurrentFutureItem wlCurrFutureItem = Items[ndx] as WeeklyLiteCurrentFutureItem;
 			if (wlCurrFutureItem != null)
 			{
-				Rectangle timeRect = new Rectangle(rc.X + hmOffset, textY, wsHomeWidth,Constants.FontNormalHeight);
+				Rectangle awayRect = new Rectangle(rc.X + awayOffset, textY, awayWidth,Constants.FontNormalHeight);
 
 				g.DrawString(wlCurrFutureItem.Time, Constants.FontNormal, Constants.BlackBrush, rc.X, textY);
-				g.DrawString(wlCurrFutureItem.AwayTeam.City, Constants.FontNormal, Constants.BlackBrush, timeRect, sfCenter);
-				g.DrawString(Sports.Data.Strings.at + " " + wlCurrFutureItem.HomeTeam.City, Constants.FontNormal, Constants.BlackBrush, rc.X + ofOffset, textY);
+				g.DrawString(wlCurrFutureItem.AwayTeam.City, Constants.FontNormal, Constants.BlackBrush, awayRect, sfNear);
+				g.DrawString(Sports.Data.Strings.at + " " + wlCurrFutureItem.HomeTeam.City, Constants.FontNormal, Constants.BlackBrush, rc.X + homeOffset, textY);
 				g.DrawLine(Constants.SeparatorLinePen, 0, rc.Bottom, rc.Right, rc.Bottom);
-				sfCenter.Dispose();
+				sfNear.Dispose();
 				return;
 			}
-			sfCenter.Dispose();
+			sfNear.Dispose();
 		}
 
 		private bool SelectedItemVisible()
 		{
-			int rowHeight = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
+			int selectedRowTop = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
 			Rectangle rcSmall, rcLarge;
 
 			// selected row bounding box
-			rcSmall = new Rectangle(this.ClientRectangle.Left, rowHeight, this.ClientRectangle.Width, Constants.FontNormalHeight + Configuration.ScaleY(5));
+			rcSmall = new Rectangle(this.ClientRectangle.Left, selectedRowTop, this.ClientRectangle.Width, Constants.FontNormalHeight + Configuration.ScaleY(5));
 
 			// visible bounding box
 			rcLarge = this.ClientRectangle;
@@ -504,11 +501,11 @@ namespace Sports.UserControls
 		{
 			if (!SelectedItemVisible())
 			{
-				int rowHeight = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
+				int selectedRowTop = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
 				
 				// If the selected row is above the view it is aligned to the top. Otherwise the
 				// view is scrolled so the row above it sits at the top.
-				if (rowHeight < Math.Abs(this.AutoScrollPosition.Y))
+				if (selectedRowTop < Math.Abs(this.AutoScrollPosition.Y))
 				{
 					MoveUpEnsureSelectedItemVisible();
 				}
@@ -521,15 +518,15 @@ namespace Sports.UserControls
 
 		private void MoveUpEnsureSelectedItemVisible()
 		{
-			int rowHeight = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
+			int selectedRowTop = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
 			// The setter takes a positive offset, even though the getter returns a negative one.
-			this.AutoScrollPosition = new Point(this.AutoScrollPosition.X, rowHeight);
+			this.AutoScrollPosition = new Point(this.AutoScrollPosition.X, selectedRowTop);
 		}
 
 		private void MoveDownEnsureSelectedItemVisible()
 		{
-			int rowHeight = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
-			int scrollPos = rowHeight - (Constants.FontNormalHeight + Configuration.ScaleY(5));
+			int selectedRowTop = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
+			int scrollPos = selectedRowTop - (Constants.FontNormalHeight + Configuration.ScaleY(5));
 			this.AutoScrollPosition = new Point(this.AutoScrollPosition.X, scrollPos);
 		}
 
