@@ -110,10 +110,10 @@ namespace Sports.UserControls
                 {
                     Driver Driver = SportsCache.Instance.NASCARDriversRank.Drivers[_DriverIndex];
 
-                    StringFormat StrFormat2 = new StringFormat();
-                    StrFormat2.Alignment = StringAlignment.Center;
+                    StringFormat CenterFormat = new StringFormat();
+                    CenterFormat.Alignment = StringAlignment.Center;
 
-                    g.DrawString(Driver.FirstName + " " + Driver.LastName + " #" + Driver.Number, Constants.FontTallBold, Constants.BlackBrush, Rect, StrFormat2);
+                    g.DrawString(Driver.FirstName + " " + Driver.LastName + " #" + Driver.Number, Constants.FontTallBold, Constants.BlackBrush, Rect, CenterFormat);
                     Rect.Y += Constants.FontTallHeight;
                     
                     g.DrawLine(LinePen, 0, Rect.Y, Rect.Width, Rect.Y);
@@ -244,7 +244,7 @@ namespace Sports.UserControls
                     // The divider runs to the bottom of the last row, so its end is one row height
                     // past Rect.Y.
                     g.DrawLine(LinePen, Configuration.ScaleX(120), iStartLineY, Configuration.ScaleX(120), Rect.Y + Constants.FontBoldHeight);
-                    StrFormat2.Dispose();
+                    CenterFormat.Dispose();
                 }
                 else
                 {
@@ -253,10 +253,10 @@ namespace Sports.UserControls
 		    // shading alternates on the opposite rows.
 		    PEXShared.Data.FormulaDriver Driver = SportsCache.Instance.FormulaDriversRank.Drivers[_DriverIndex];
 
-                    StringFormat StrFormat2 = new StringFormat();
-                    StrFormat2.Alignment = StringAlignment.Center;
+                    StringFormat CenterFormat = new StringFormat();
+                    CenterFormat.Alignment = StringAlignment.Center;
 
-                    g.DrawString(Driver.FirstName + " " + Driver.LastName + " #" + Driver.Number, Constants.FontTallBold, Constants.BlackBrush, Rect, StrFormat2);
+                    g.DrawString(Driver.FirstName + " " + Driver.LastName + " #" + Driver.Number, Constants.FontTallBold, Constants.BlackBrush, Rect, CenterFormat);
                     Rect.Y += Constants.FontTallHeight;
 
                     g.DrawLine(LinePen, 0, Rect.Y, Rect.Width, Rect.Y);
@@ -367,7 +367,7 @@ namespace Sports.UserControls
                     Rect.Y += Constants.FontBoldHeight;
 
                     g.DrawLine(LinePen, Configuration.ScaleX(120), iStartLineY, Configuration.ScaleX(120), Rect.Y);
-                    StrFormat2.Dispose();
+                    CenterFormat.Dispose();
                 }
 
                 // A 20-unit bottom margin below the last row, counted in the scroll height.

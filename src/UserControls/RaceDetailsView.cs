@@ -92,8 +92,7 @@ namespace Sports.UserControls
 				// the whole string is used.
 				g.DrawString (_NascarEvent.Date.Substring (_NascarEvent.Date.LastIndexOf("/")+1)+" " +_NascarEvent.RaceName,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (40);
-				string s=Utility.ParseDateTime(_NascarEvent.Date).ToString ("MMM dd, yyyy");
-				g.DrawString (s,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
+				g.DrawString (Utility.ParseDateTime(_NascarEvent.Date).ToString ("MMM dd, yyyy"),Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (20);
 				g.DrawString (_NascarEvent.StartTime,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (40);
@@ -114,8 +113,7 @@ namespace Sports.UserControls
 				sf.Alignment=StringAlignment.Center;
 				g.DrawString (_FormulaEvent.Date.Substring (_FormulaEvent.Date.LastIndexOf("/")+1)+" " +_FormulaEvent.RaceName,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (40);
-				string s=Utility.ParseDateTime(_FormulaEvent.Date).ToString ("MMM dd, yyyy");
-				g.DrawString (s,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
+				g.DrawString (Utility.ParseDateTime(_FormulaEvent.Date).ToString ("MMM dd, yyyy"),Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (20);
 				g.DrawString (_FormulaEvent.StartTime,Constants.FontBold,Constants.BlackBrush,rcItem,sf);
 				rcItem.Y+=Configuration.ScaleY (40);
@@ -209,7 +207,7 @@ namespace Sports.UserControls
 			// entries still count toward the odd/even alternation.
 			for (short i=0;i<result.Results.Count;i++)
 			{
-				NASCARResult res=(NASCARResult)result.Results[i];
+				NASCARResult res=result.Results[i];
 				if (res.Place==string.Empty)
 				{
 					continue;
@@ -296,7 +294,7 @@ namespace Sports.UserControls
 			rcItem.Y+=Constants.FontNormalHeight;
 			for (short i=0;i<result.Results.Count;i++)
 			{
-				FormulaResult res=(FormulaResult)result.Results[i];
+				FormulaResult res=result.Results[i];
 				if (res.Place==string.Empty)
 				{
 					continue;
@@ -409,12 +407,10 @@ namespace Sports.UserControls
 
 		public bool MoveDown()
 		{
-			Point pt;
-			pt=this.AutoScrollPosition;
 			// The getter returns a negative Y but the setter takes a positive offset, hence the
 			// Math.Abs. Each step moves 20 units. For example, with a panel of 500 and a client of
 			// 200, an offset of 270 moves to 290.
-			if (Math.Abs(pt.Y)+20+this.ClientRectangle.Height<this.hiddenPanel.Height)
+			if (Math.Abs(this.AutoScrollPosition.Y)+20+this.ClientRectangle.Height<this.hiddenPanel.Height)
 			{
 				this.AutoScrollPosition=new Point (0,Math.Abs(this.AutoScrollPosition.Y)+20);
 				this.Invalidate ();
@@ -449,11 +445,9 @@ namespace Sports.UserControls
 
 		public bool MoveUp()
 		{
-			Point pt;
-			pt=this.AutoScrollPosition;
 			// Moves up 20 while more than 20 remains. Otherwise it snaps to the top, and returns
 			// false only when already there.
-			if (Math.Abs(pt.Y)-20>0)
+			if (Math.Abs(this.AutoScrollPosition.Y)-20>0)
 			{
 				this.AutoScrollPosition=new Point (0,Math.Abs(this.AutoScrollPosition.Y)-20);
 			}

@@ -74,7 +74,7 @@ namespace Sports.UserControls
         bool forceLoad = false;
         if (SelCategory == -1)
         {
-          SelCategory = 0;
+          SelCategory = (int)CategoryTypes.STANDINGS;
           rfView.StrFieldValue = Data.Strings.Standings;
           SetViewByCategory(CategoryTypes.STANDINGS);
           forceLoad = true;
@@ -202,7 +202,7 @@ namespace Sports.UserControls
       // leaves space.
       rc.Y = rcSelectors.ClientRectangle.Bottom + Configuration.ScaleY(4);
 
-      if (SelCategory == 0)
+      if (SelCategory == (int)CategoryTypes.STANDINGS)
       {
         rc.X = Configuration.ScaleX(7);
         g.DrawString("#", Constants.FontBold, Constants.BlackBrush, rc);
@@ -220,7 +220,7 @@ namespace Sports.UserControls
         rc.X -= Configuration.ScaleX(45);
         g.DrawString(Data.Strings.Points, Constants.FontBold, Constants.BlackBrush, rc);
       }
-      else if (SelCategory == 1)
+      else if (SelCategory == (int)CategoryTypes.SCHEDULE)
       {
         rc.X = Configuration.ScaleX(5);
         g.DrawString(Data.Strings.Date, Constants.FontBold, Constants.BlackBrush, rc);
@@ -296,9 +296,7 @@ namespace Sports.UserControls
     private void rcSelectors_CustomFormActivateItem(object sender, CustomFormEventArgs e)
     {
       ExpressComboBox cb = e.EditableControl as ExpressComboBox;
-      int ndx = e.Item.Index;
-
-      switch (ndx)
+      switch (e.Item.Index)
       {
         case 0:
           {
