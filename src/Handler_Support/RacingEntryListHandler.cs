@@ -42,7 +42,7 @@ namespace Sports.Handler_Support
       StringFormat oFormat = new StringFormat();
       Image image = null;
       string label = string.Empty;
-      int newCount = 0;
+      int totalCount = 0;
 
       // Only AUTORACING and NASCARINSIDER get news counts; NASCARINSIDER has no label, so its
       // image is the whole row.
@@ -51,12 +51,12 @@ namespace Sports.Handler_Support
         case ("AUTORACING"):
           label = Data.Strings.AutoRacingNews;
           image = Utility.LoadImage("ExpressResources.Sports.racing_news_large.png");
-          newCount = NewsItemsCache.Instance.TotalItems("AUTORACING");
+          totalCount = NewsItemsCache.Instance.TotalItems("AUTORACING");
           break;
 
         case ("NASCARINSIDER"):
           image = Utility.LoadImage("ExpressResources.Sports.nascar_insider.png");
-          newCount = NewsItemsCache.Instance.TotalItems("NASCARINSIDER");
+          totalCount = NewsItemsCache.Instance.TotalItems("NASCARINSIDER");
           break;
 
         case ("NASCAR"):
@@ -87,7 +87,7 @@ namespace Sports.Handler_Support
           Utility.DrawImageTransparent(g, image, Configuration.ScaleX(2), imgTop);
       }
 
-      if (newCount > 0)
+      if (totalCount > 0)
       {
         // The count is shown as unread/total, for example (3/10); when unread is 0 the label falls
         // back to the normal font because nameFont is shared.
@@ -97,7 +97,7 @@ namespace Sports.Handler_Support
         if (unreadCount == 0)
           nameFont = Constants.FontNormal;
         g.DrawString(
-          string.Format("({0}/{1})", unreadCount, newCount),
+          string.Format("({0}/{1})", unreadCount, totalCount),
           nameFont,
           Constants.BlackBrush,
           rc,

@@ -80,8 +80,7 @@ namespace Sports.Handler_Support {
 
                 rc.X                                         += Configuration.ScaleX(5);
                 string sched                                  = string.Format(Data.Strings.ScheduleFormat, details.RaceName, details.TrackName);
-                Regex re                                      = new Regex(" ");
-                string[] parts                                = re.Split(sched);
+                string[] parts                                = new Regex(" ").Split(sched);
                 int x                                         = rc.X;
                 int y                                         = rc.Y;
                 int drawn                                     = 0;
@@ -135,8 +134,7 @@ namespace Sports.Handler_Support {
                 
                 rc.X                                         += Configuration.ScaleX(5);
                 string sched                                  = string.Format(Data.Strings.ScheduleFormat, details.RaceName, details.TrackName);
-                Regex re                                      = new Regex(" ");
-                string[] parts                                = re.Split(sched);
+                string[] parts                                = new Regex(" ").Split(sched);
                 int x                                         = rc.X;
                 int y                                         = rc.Y;
                 int drawn                                     = 0;

@@ -93,7 +93,7 @@ namespace Sports.Handler_Support
         return;
 
       Image img = ScoreboardCategory.GetImage(data.Category);
-      string scoreboard = data.SportDesc;
+      string sportDesc = data.SportDesc;
 
       // Draw logo image if it is available.
       if (img != null)
@@ -111,7 +111,7 @@ namespace Sports.Handler_Support
       StringFormat format = new StringFormat();
       format.Alignment = StringAlignment.Near;
       format.LineAlignment = StringAlignment.Center;
-      g.DrawString(scoreboard, Constants.FontNormal, Constants.BlackBrush, rc, format);
+      g.DrawString(sportDesc, Constants.FontNormal, Constants.BlackBrush, rc, format);
       format.Dispose();
 
       // Draw separator line.

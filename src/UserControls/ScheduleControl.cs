@@ -19,7 +19,7 @@ namespace Sports.UserControls
 /// </summary>
 public class ScheduleControl : UserControl, ISupportTabbing 
 {
-   private SportsConstants.Sport _SportMode = (SportsConstants.Sport)14;
+   private SportsConstants.Sport _SportMode = SportsConstants.Sport.NONE;
    public   string               _SelectedTeam = string.Empty;
    List<Object>                  Items = new List<Object>();
    int                           _SelectedRow;
@@ -120,7 +120,6 @@ public class ScheduleControl : UserControl, ISupportTabbing
    /////////////////////////////////////////////////////////////////////////////////////////
    private int CalcTotalHeight()
    {
-      int         iHeight = 0;
       TeamSchedules teamSchedules = null;
 
       // Items is rebuilt from scratch here, so this must run before anything indexes Items for a
@@ -191,8 +190,7 @@ public class ScheduleControl : UserControl, ISupportTabbing
       // Every row is FontNormalHeight + ScaleY(5) pixels tall, so 20 games with a 16-pixel font
       // and a scale of 1 give 20 * 21 = 420 pixels. Paint, hit testing and scrolling all repeat
       // this row height and must stay in step with it.
-      iHeight = Items.Count * (Constants.FontNormalHeight + Configuration.ScaleY(5));
-      return iHeight;
+      return Items.Count * (Constants.FontNormalHeight + Configuration.ScaleY(5));
    } // CalcTotalHeight()
 
    /////////////////////////////////////////////////////////////////////////////////////////
@@ -333,8 +331,7 @@ public class ScheduleControl : UserControl, ISupportTabbing
       int top         = _SelectedRow * (Constants.FontNormalHeight + Configuration.ScaleY(5));
       // This scrolls to one row above the selected row's top, not to the point where the row's
       // bottom meets the view's bottom.
-      int bottom      = top - (Constants.FontNormalHeight + Configuration.ScaleY(5));
-      this.AutoScrollPosition = new Point(this.AutoScrollPosition.X,  bottom);
+      this.AutoScrollPosition = new Point(this.AutoScrollPosition.X,  top - (Constants.FontNormalHeight + Configuration.ScaleY(5)));
    }
 
    /////////////////////////////////////////////////////////////////////////////////////
