@@ -89,9 +89,6 @@ public static string LapsLed{get{return Instance.GetString("S31");}}
 public static string LapsCompleted{get{return Instance.GetString("S32");}}
 public static string Bonus{get{return Instance.GetString("S33");}}
 public static string PointsPenalized{get{return Instance.GetString("S34");}}
-/// <summary>
-/// The property name is lowercase and kept as it stands. Callers refer to it by exactly this name.
-/// </summary>
 public static string at{get{return Instance.GetString("S35");}}
 public static string NoStoryAvailable{get{return Instance.GetString("S36");}}
 public static string Batter{get{return Instance.GetString("S37");}}

@@ -195,7 +195,7 @@ namespace Sports.UserControls
             // scaled offsets from it. Landscape and square screens push the columns 30 scaled
             // pixels further right, giving longer team names more room.
             indent = rect.X + Configuration.ScaleX(70);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }
@@ -333,7 +333,7 @@ namespace Sports.UserControls
             }
 
             indent = rect.X + Configuration.ScaleX(80);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }
@@ -487,7 +487,7 @@ namespace Sports.UserControls
             g.DrawLine(Constants.SeparatorLinePen, 0, rect.Y + lineHeight, rect.Right, rect.Y + lineHeight);
 
             indent = rect.X + Configuration.ScaleX(80);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }
@@ -612,7 +612,7 @@ namespace Sports.UserControls
             g.DrawLine(Constants.SeparatorLinePen, 0, rect.Y + lineHeight, rect.Right, rect.Y + lineHeight);
 
             indent = rect.X + Configuration.ScaleX(70);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }
@@ -739,7 +739,7 @@ namespace Sports.UserControls
 
             // A wider first-column indent (90) than the pro leagues leaves room for school names.
             indent = rect.X + Configuration.ScaleX(90);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }
@@ -827,7 +827,7 @@ namespace Sports.UserControls
             rect.Y += textHeight;
 
             indent = rect.X + Configuration.ScaleX(90);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }
@@ -888,7 +888,7 @@ namespace Sports.UserControls
             string confTimeStamp = NCAAFConferenceStandings.Instance.NCAAFConferenceStandingsTimeStamp;
             List<ConferenceStandings> conferenceStandings = NCAAFConferenceStandings.Instance.ConferenceStandings;
             int lineHeight = Constants.FontNormalHeight;
-            int textHeight = Constants.FontNormalHeight + Configuration.ScaleY(5); ;
+            int textHeight = Constants.FontNormalHeight + Configuration.ScaleY(5);
 
             System.Drawing.Rectangle rect = this.ClientRectangle;
             rect.X += Configuration.ScaleX(5);
@@ -913,7 +913,7 @@ namespace Sports.UserControls
             rect.Y += textHeight;
 
             indent = rect.X + Configuration.ScaleX(90);
-            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreenEx)
+            if (Configuration.IsLandscapeScreen || Configuration.IsSquareScreen)
             {
                 indent += Configuration.ScaleX(30);
             }

@@ -44,10 +44,5 @@ namespace PEXShared.Miscellaneous
         {
             get { return Screen.PrimaryScreen.Bounds.Width == Screen.PrimaryScreen.Bounds.Height; }
         }
-
-        public static bool IsSquareScreenEx
-        {
-            get { return IsSquareScreen; }
-        }
     }
 }
