@@ -141,9 +141,10 @@ namespace Sports.UserControls {
             }
             set {
                 // A new sport resets the screen to standings, the default category at index 2, and
-                // clears the team filter.
+                // clears the team and conference filters.
                 if (_SportMode != value) {
                     _ScheduleControl.SportMode                = value;
+                    _WeeklyGamesControl.SelectedCollegeConference = string.Empty;
                     _WeeklyGamesControl.SportMode             = value;
                     _StandingsControl.SportMode               = value;
                     _SportMode                                = value;

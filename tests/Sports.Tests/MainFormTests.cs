@@ -276,6 +276,19 @@ namespace Sports.Tests
             Assert.Same(game, Shown);
             Assert.Equal("12/28", game.Date);
             Assert.Equal("DUKE", game.HomeTeam.TeamID);
+
+            // A conference chosen for NCAAB's week leaves NCAAW's week whole: its first game opens.
+            SportsSettings.Instance.SelectNCAABConference("ACC");
+            Menu(SharedStrings.Back).PerformClick();
+            Press(Keys.Up, Keys.Up, Keys.Enter);
+            Choose(sport, 1);
+            Assert.Equal("ACC", weekly.SelectedCollegeConference);
+            Menu(Sports.Data.Strings.BasketballNCAAW).PerformClick();
+            Press(Keys.Enter);
+            Choose(sport, 1);
+            Press(Keys.Down, Keys.Down, Keys.Down, Keys.Enter);
+            Assert.Same(game, Shown);
+            Assert.Equal(SportsConstants.Sport.NCAAW, game.SportMode);
         }
 
         [Fact]
